@@ -1,0 +1,19 @@
+#pragma warning disable 1591
+
+namespace BraviLor.Launcher.Core.Api.Api
+{
+    using System = global::System;
+    using Microsoft.Extensions.DependencyInjection;
+
+    using BraviLor.Launcher.Core.Api.Client;
+    using BraviLor.Launcher.Core.Api.Model;
+
+    public interface IAllocateCoopServerApiResponse: BraviLor.Launcher.Core.Api.Client.IApiResponse, BraviLor.Launcher.Core.Api.Client.IOk<global::BraviLor.Launcher.Core.Api.Model.AllocateServerDto>, BraviLor.Launcher.Core.Api.Client.IBadRequest<global::BraviLor.Launcher.Core.Api.Model.Error>
+    {
+        bool IsOk { get; }
+        bool IsBadRequest { get; }
+        bool IsUnauthorized { get; }
+        bool IsForbidden { get; }
+    }
+}
+#pragma warning restore 1591

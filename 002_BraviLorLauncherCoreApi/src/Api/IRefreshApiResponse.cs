@@ -1,0 +1,16 @@
+#pragma warning disable 1591
+
+namespace BraviLor.Launcher.Core.Api.Api
+{
+    using System = global::System;
+    using Microsoft.Extensions.DependencyInjection;
+
+    using BraviLor.Launcher.Core.Api.Client;
+    using BraviLor.Launcher.Core.Api.Model;
+
+    public interface IRefreshApiResponse: BraviLor.Launcher.Core.Api.Client.IApiResponse, BraviLor.Launcher.Core.Api.Client.IOk<global::BraviLor.Launcher.Core.Api.Model.RefreshAuthResult>
+    {
+        bool IsOk { get; }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,18 @@
+/*
+ * Loads the markup for a language drop-down whose selection is bound two-way to the view model.
+ */
+using Avalonia;
+using Avalonia.Controls;
+using Avalonia.Interactivity;
+using Avalonia.Markup.Xaml;
+using BraviLor.Launcher.Globalization;
+
+namespace BraviLor.Launcher.Components;
+
+public partial class LanguageSelector : UserControl
+{
+    public LanguageSelector()
+    {
+        InitializeComponent();
+    }
+}
