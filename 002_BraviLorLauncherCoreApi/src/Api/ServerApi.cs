@@ -1113,7 +1113,7 @@ public sealed class ServerApi : IServerApi, IApi
                 uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
                 uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/api/server/invite/accept" : HttpClient.BaseAddress.AbsolutePath + "/api/server/invite/accept";
 
-                if (acceptInviteToServerRequest is Stream stream)
+                if ((object)acceptInviteToServerRequest is Stream stream)
                     httpRequestMessageLocalVar.Content = new StreamContent(stream);
                 else
                     httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(acceptInviteToServerRequest, _jsonSerializerOptions));
@@ -1223,7 +1223,7 @@ public sealed class ServerApi : IServerApi, IApi
                 uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
                 uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/api/server/create" : HttpClient.BaseAddress.AbsolutePath + "/api/server/create";
 
-                if (createServerRequest is Stream stream)
+                if ((object)createServerRequest is Stream stream)
                     httpRequestMessageLocalVar.Content = new StreamContent(stream);
                 else
                     httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(createServerRequest, _jsonSerializerOptions));
@@ -1895,7 +1895,7 @@ public sealed class ServerApi : IServerApi, IApi
                 uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/api/server/{ServerId}/kick" : HttpClient.BaseAddress.AbsolutePath + "/api/server/{ServerId}/kick";
                 uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BServerId%7D", System.Uri.EscapeDataString(serverId.ToString()));
 
-                if (kickMemberRequest is Stream stream)
+                if ((object)kickMemberRequest is Stream stream)
                     httpRequestMessageLocalVar.Content = new StreamContent(stream);
                 else
                     httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(kickMemberRequest, _jsonSerializerOptions));
@@ -2087,7 +2087,7 @@ public sealed class ServerApi : IServerApi, IApi
                 uriBuilderLocalVar.Path = HttpClient.BaseAddress!.AbsolutePath == "/" ? "/api/server/{ServerId}" : HttpClient.BaseAddress.AbsolutePath + "/api/server/{ServerId}";
                 uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BServerId%7D", System.Uri.EscapeDataString(serverId.ToString()));
 
-                if (updateServerRequest is Stream stream)
+                if ((object)updateServerRequest is Stream stream)
                     httpRequestMessageLocalVar.Content = new StreamContent(stream);
                 else
                     httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(updateServerRequest, _jsonSerializerOptions));

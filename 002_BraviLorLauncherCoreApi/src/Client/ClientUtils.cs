@@ -233,7 +233,7 @@ namespace BraviLor.Launcher.Core.Api.Client
         /// </summary>
         /// <param name="contentTypes"></param>
         /// <returns></returns>
-        public static string? SelectHeaderContentType(string[] contentTypes)
+        public static string? SelectHeaderContentType(params string[] contentTypes)
         {
             // An empty array yields null, meaning no Content-Type is chosen. The array itself must
             // not be null.
@@ -262,7 +262,7 @@ namespace BraviLor.Launcher.Core.Api.Client
         /// </summary>
         /// <param name="accepts">The accepts array to select from</param>
         /// <returns>The Accept header really to be used</returns>
-        public static string? SelectHeaderAccept(string[] accepts)
+        public static string? SelectHeaderAccept(params string[] accepts)
         {
             if (accepts.Length == 0)
             {

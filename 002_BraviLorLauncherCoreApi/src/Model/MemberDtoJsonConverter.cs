@@ -1,0 +1,131 @@
+using System;
+using System.Collections.Generic;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using BraviLor.Launcher.Core.Api.Client;
+
+namespace BraviLor.Launcher.Core.Api.Model;
+
+/// <summary>
+/// A custom JSON converter for the <see cref="MemberDto"/> model.
+/// </summary>
+public class MemberDtoJsonConverter : JsonConverter<MemberDto>
+{
+    /// <summary>
+    /// Returns an instance of <see cref="MemberDto"/> by deserializing the JSON via the provided <see cref="Utf8JsonReader"/>.
+    /// </summary>
+    /// <param name="utf8JsonReader"></param>
+    /// <param name="typeToConvert"></param>
+    /// <param name="jsonSerializerOptions"></param>
+    /// <exception cref="JsonException"></exception>
+    /// <exception cref="ArgumentException"></exception>
+    /// <exception cref="ArgumentNullException"></exception>
+    public override MemberDto Read(ref Utf8JsonReader utf8JsonReader, Type typeToConvert, JsonSerializerOptions jsonSerializerOptions)
+    {
+        int currentDepth = utf8JsonReader.CurrentDepth;
+
+        if (utf8JsonReader.TokenType != JsonTokenType.StartObject && utf8JsonReader.TokenType != JsonTokenType.StartArray)
+            throw new JsonException();
+
+        JsonTokenType startingTokenType = utf8JsonReader.TokenType;
+
+        Option<Guid?> userGuid = default;
+        Option<string?> username = default;
+        Option<string?> bio = default;
+        Option<string?> avatarUrl = default;
+
+        while (utf8JsonReader.Read())
+        {
+            if (startingTokenType == JsonTokenType.StartObject && utf8JsonReader.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReader.CurrentDepth)
+                break;
+
+            if (startingTokenType == JsonTokenType.StartArray && utf8JsonReader.TokenType == JsonTokenType.EndArray && currentDepth == utf8JsonReader.CurrentDepth)
+                break;
+
+            if (utf8JsonReader.TokenType == JsonTokenType.PropertyName && currentDepth == utf8JsonReader.CurrentDepth - 1)
+            {
+                string? propertyName = utf8JsonReader.GetString();
+                utf8JsonReader.Read();
+
+                switch (propertyName)
+                {
+                    case "userGuid":
+                        userGuid = new Option<Guid?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (Guid?)null : utf8JsonReader.GetGuid());
+                        break;
+                    case "username":
+                        username = new Option<string?>(utf8JsonReader.GetString());
+                        break;
+                    case "bio":
+                        bio = new Option<string?>(utf8JsonReader.GetString());
+                        break;
+                    case "avatarUrl":
+                        avatarUrl = new Option<string?>(utf8JsonReader.GetString());
+                        break;
+                    default:
+                        break;
+                }
+            }
+        }
+
+        if (!userGuid.IsSet)
+            throw new ArgumentException("Property is required for class MemberDto.", nameof(userGuid));
+
+        if (!username.IsSet)
+            throw new ArgumentException("Property is required for class MemberDto.", nameof(username));
+
+        if (userGuid.IsSet && userGuid.Value == null)
+            throw new ArgumentNullException(nameof(userGuid), "Property is not nullable for class MemberDto.");
+
+        if (username.IsSet && username.Value == null)
+            throw new ArgumentNullException(nameof(username), "Property is not nullable for class MemberDto.");
+
+        return new MemberDto(userGuid.Value!.Value, username.Value!, bio, avatarUrl);
+    }
+
+    /// <summary>
+    /// Serializes a <see cref="MemberDto"/>.
+    /// </summary>
+    /// <param name="writer"></param>
+    /// <param name="memberDto"></param>
+    /// <param name="jsonSerializerOptions"></param>
+    /// <exception cref="ArgumentNullException"></exception>
+    public override void Write(Utf8JsonWriter writer, MemberDto memberDto, JsonSerializerOptions jsonSerializerOptions)
+    {
+        writer.WriteStartObject();
+
+        WriteProperties(writer, memberDto, jsonSerializerOptions);
+        writer.WriteEndObject();
+    }
+
+    /// <summary>
+    /// Serializes the properties of <see cref="MemberDto"/>.
+    /// </summary>
+    /// <param name="writer"></param>
+    /// <param name="memberDto"></param>
+    /// <param name="jsonSerializerOptions"></param>
+    /// <exception cref="ArgumentNullException"></exception>
+    public void WriteProperties(Utf8JsonWriter writer, MemberDto memberDto, JsonSerializerOptions jsonSerializerOptions)
+    {
+        if (memberDto.Username == null)
+            throw new ArgumentNullException(nameof(memberDto.Username), "Property is required for class MemberDto.");
+
+        writer.WriteString("userGuid", memberDto.UserGuid);
+        writer.WriteString("username", memberDto.Username);
+
+        if (memberDto.BioOption.IsSet)
+        {
+            if (memberDto.BioOption.Value != null)
+                writer.WriteString("bio", memberDto.BioOption.Value);
+            else
+                writer.WriteNull("bio");
+        }
+
+        if (memberDto.AvatarUrlOption.IsSet)
+        {
+            if (memberDto.AvatarUrlOption.Value != null)
+                writer.WriteString("avatarUrl", memberDto.AvatarUrlOption.Value);
+            else
+                writer.WriteNull("avatarUrl");
+        }
+    }
+}
