@@ -79,7 +79,7 @@ public class ThunderstoreService : IModHostingService
                 };
 
                 var entry = new Lazy<Task<PackagesDependencies>>(() => Task.FromResult(new PackagesDependencies(version.Dependencies
-                    .SelectMany(x => _package2Ix.TryGetValue(x, out var ix) ? [ix] : [])
+                    .SelectMany(x => _package2Ix.TryGetValue(x, out var ix) ? new[] { ix } : [])
                     .ToArray(), meta)));
 
                 _cache.TryAdd(key, entry);
@@ -125,7 +125,7 @@ public class ThunderstoreService : IModHostingService
             throw new Exception($"Package {id} not found on Thunderstore");
 
         var meta = GetMetadataFromResponse(id, packageInfo, version);
-        var deps = version.Dependencies.SelectMany(x => _package2Ix.TryGetValue(x, out var ix) ? [ix] : []);
+        var deps = version.Dependencies.SelectMany(x => _package2Ix.TryGetValue(x, out var ix) ? new[] { ix } : []);
         
         return new PackagesDependencies(deps.ToArray(), meta);
     }
@@ -178,7 +178,7 @@ public class ThunderstoreService : IModHostingService
         if (!_cache.ContainsKey(key))
         {
             var meta = GetMetadataFromResponse(id, packageInfo, versionInfo);
-            var deps = versionInfo.Dependencies.SelectMany(x => _package2Ix.TryGetValue(x, out var ix) ? [ix] : []).ToArray();
+            var deps = versionInfo.Dependencies.SelectMany(x => _package2Ix.TryGetValue(x, out var ix) ? new[] { ix } : []).ToArray();
             var entry = new PackagesDependencies(deps, meta);
             
             _cache.TryAdd(key, new(() => Task.FromResult(entry)));
@@ -224,6 +224,9 @@ public class ThunderstoreService : IModHostingService
                 ModSortByQuery.Rating => query.Descending
                     ? res.OrderByDescending(x => x.rating)
                     : res.OrderBy(x => x.rating),
+                ModSortByQuery.Created => query.Descending
+                    ? res.OrderByDescending(x => x.created)
+                    : res.OrderBy(x => x.created),
                 ModSortByQuery.LastUpdated => query.Descending
                     ? res.OrderByDescending(x => x.lastUpdated)
                     : res.OrderBy(x => x.lastUpdated),
