@@ -23,7 +23,7 @@ public sealed class ModSitesServer : IAsyncDisposable
     {
         _app = app;
         _communities = Directory.GetFiles(Path.Combine(dataDirectory, "thunderstore"), "*.json")
-            .ToDictionary(Path.GetFileNameWithoutExtension, f => JsonNode.Parse(File.ReadAllText(f))!.AsArray())!;
+            .ToDictionary(f => Path.GetFileNameWithoutExtension(f), f => JsonNode.Parse(File.ReadAllText(f))!.AsArray());
         _sotfMods = JsonNode.Parse(File.ReadAllText(Path.Combine(dataDirectory, "sotf-mods", "mods.json")))!.AsArray();
 
         app.MapGet("/c/{community}/api/v1/package", (string community) =>
