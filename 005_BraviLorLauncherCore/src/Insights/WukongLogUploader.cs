@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using BraviLor.Launcher.Core.Api.Api;
 using Azure.Storage.Blobs;
 using BraviLor.Launcher.Core.Api.Client;
-using BraviLor.Launcher.Core.Archives;
 using BraviLor.Launcher.Core.Common;
 using BraviLor.Launcher.Core.Common.HostingPlatforms;
 using BraviLor.Launcher.Core.Games;

@@ -14,11 +14,11 @@ public class WindowsResourceLocator : IResourceLocator
 {
     public string GetBepInExArchivePath(GameInfo game)
     {
-        return Path.Combine(AppContext.BaseDirectory, game.PathName, "BepInEx-windows.zip");
+        return Path.Combine(AppContext.BaseDirectory, game.DirName, "BepInEx-windows.zip");
     }
 
     public string GetRedLoaderArchivePath(GameInfo game)
     {
-        return Path.Combine(AppContext.BaseDirectory, game.PathName, "RedLoader.zip");
+        return Path.Combine(AppContext.BaseDirectory, game.DirName, "RedLoader.zip");
     }
 }

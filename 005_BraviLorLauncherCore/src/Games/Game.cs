@@ -1,0 +1,7 @@
+namespace BraviLor.Launcher.Core.Games;
+
+public enum Game
+{
+    BlackMythWukongCoop,
+    BlackMythWukongPvp
+}

@@ -1,0 +1,6 @@
+namespace BraviLor.Launcher.Core.Games;
+
+public enum ModHostingWebsite
+{
+    NexusMods
+}

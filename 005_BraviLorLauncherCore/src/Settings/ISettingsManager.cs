@@ -1,0 +1,7 @@
+namespace BraviLor.Launcher.Core.Settings;
+
+public interface ISettingsManager
+{
+    LauncherSettings ReadSettingsFromDisk();
+    void WriteSettingsToDisk(LauncherSettings settings);
+}
