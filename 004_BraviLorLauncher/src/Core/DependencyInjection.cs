@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using I18N.Avalonia.Interface;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using BraviLor.Launcher.Core.Api.Api;
 using BraviLor.Launcher.Core.Api.Client;
 using BraviLor.Launcher.Core.Common.HostingPlatforms;
 using BraviLor.Launcher.Core.Common.Resources;
@@ -158,7 +159,7 @@ public static class DependencyInjection
                 })
                 .AddSource([Telemetry.ActivitySource.Name]));
 
-        openTelemetryBuilder.UseOtlpExporter(OtlpExportProtocol.HttpProtobuf, new Uri("https://otlp-gateway-prod-us-east-2.grafana.net/otlp"));
+        openTelemetryBuilder.UseOtlpExporter(OtlpExportProtocol.HttpProtobuf, new Uri(configuration.OtlpEndpoint));
 
         return services;
     }
@@ -180,12 +181,12 @@ public static class DependencyInjection
     private static IServiceCollection ConfigureGameInstallationPipelines(this IServiceCollection services)
     {
         services.AddSingleton<WukongMPUnpackingStep>();
-        services.RegisterGameInstallationPipeline(Game.BlackMythWukong,
+        services.RegisterGameInstallationPipeline(Game.BlackMythWukongCoop,
             s => [
                 s.GetRequiredService<WukongMPUnpackingStep>()
             ]);
         
-        services.RegisterGameInstallationPipeline(Game.BlackMythWukongDevKit,
+        services.RegisterGameInstallationPipeline(Game.BlackMythWukongPvp,
             s => [
                 s.GetRequiredService<WukongMPUnpackingStep>()
             ]);
@@ -195,8 +196,8 @@ public static class DependencyInjection
 
     private static IServiceCollection RegisterGameLaunchers(this IServiceCollection services)
     {
-        services.AddKeyedSingleton<IGameLauncher, BlackMythWukongLauncher>(Game.BlackMythWukong);
-        services.AddKeyedSingleton<IGameLauncher, BlackMythWukongLauncher>(Game.BlackMythWukongDevKit);
+        services.AddKeyedSingleton<IGameLauncher, BlackMythWukongLauncher>(Game.BlackMythWukongCoop);
+        services.AddKeyedSingleton<IGameLauncher, BlackMythWukongLauncher>(Game.BlackMythWukongPvp);
 
         return services;
     }

@@ -19,13 +19,20 @@ public static class Helpers
     {
         return region switch
         {
-            Region.NorthAmerica => nameof(Resources.NorthAmerica),
+            Region.UsEast => nameof(Resources.NorthAmerica),
             Region.EastAsia => nameof(Resources.EastAsia),
             Region.EuWest => nameof(Resources.EuWest),
             Region.EastAsiaAccelerated => nameof(Resources.EastAsiaAccelerated),
+            Region.MiddleEast => nameof(Resources.MiddleEast),
             _ => throw new ArgumentOutOfRangeException(nameof(region), region, null)
         };
     }
+
+    /// <summary>
+    /// The cultures the launcher has texts for.
+    /// </summary>
+    public static readonly string[] SupportedCultures =
+        ["en-us", "de-de", "es-es", "fr-fr", "pl-pl", "pt-pt", "ru-ru", "vi-vn", "zh-hans-cn"];
 
     /// <summary>
     /// Returns a supported CultureInfo based on an ISO 639-1 language code.
@@ -35,7 +42,7 @@ public static class Helpers
     {
         // Keys are the part before the first hyphen, so zh-hans-cn is found under zh. The table is
         // rebuilt on every call.
-        var cultures = new[] { "en-us", "de-de", "es-es", "fr-fr", "pl-pl", "pt-pt", "ru-ru", "vi-vn", "zh-hans-cn" }
+        var cultures = SupportedCultures
             .ToDictionary(x => x.Split('-')[0], x => new CultureInfo(x));
 
         // Lookup ignores case, so "DE" gives de-de, while "ja" falls back to en-us.

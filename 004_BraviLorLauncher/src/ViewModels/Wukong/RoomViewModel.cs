@@ -89,15 +89,15 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
         IServerApi serverApi,
         RegionPinger regionPinger,
         ILogger<RoomViewModel> logger,
-        [FromKeyedServices(Game.Wukong)] IProfileInstallationPipeline installationPipeline,
-        [FromKeyedServices(Game.Wukong)] IGameLauncher gameLauncher,
+        [FromKeyedServices(Game.BlackMythWukongCoop)] IProfileInstallationPipeline installationPipeline,
+        [FromKeyedServices(Game.BlackMythWukongCoop)] IGameLauncher gameLauncher,
         INotificationDisplay notificationDisplay,
         AuthManager authManager,
         ProgressCallbackDownloader downloader,
         SecureStorage secureStorage,
         AppConfiguration appConfig,
         IGameHostingPlatformManager platformManager
-    ) : base(Game.Wukong)
+    ) : base(Game.BlackMythWukongCoop)
     {
         _dto = dto;
         _coopViewModel = coopViewModel;
@@ -237,9 +237,9 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
             {
                 var serverEnv = SelectedEnvironment switch
                 {
-                    0 => ServerEnvironment.Public,
-                    1 => ServerEnvironment.Beta,
-                    _ => ServerEnvironment.Public
+                    0 => ServerEnvironment.Production,
+                    1 => ServerEnvironment.Staging,
+                    _ => ServerEnvironment.Production
                 };
                 var request = new AllocateCoopServerRequest(ServerId, serverEnv);
                 var response = await _matchmakingApi.AllocateCoopServerAsync(request, c);
@@ -267,7 +267,7 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
                     OnLoaderProgress = new Progress<double>(p => setMsg(string.Format(DownloadingLoaderProgress, p))),
                     OnModProgress = new Progress<double>(p => setMsg(string.Format(DownloadingModProgress, p)))
                 };
-                return _installationPipeline.InstallAsync(Game.Wukong.GetInfo(), options, c);
+                return _installationPipeline.InstallAsync(Game.BlackMythWukongCoop.GetInfo(), options, c);
             }),
             (DownloadingSaveFile, async (setMsg, c) =>
             {

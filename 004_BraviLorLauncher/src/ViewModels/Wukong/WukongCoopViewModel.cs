@@ -65,7 +65,7 @@ public sealed partial class WukongCoopViewModel : GamePageViewModelBase
         IServiceProvider serviceProvider,
         LanguageSelectorViewModel languageSelector,
         INotificationDisplay notificationDisplay,
-        ILogger<WukongCoopViewModel> logger) : base(Game.Wukong_Original)
+        ILogger<WukongCoopViewModel> logger) : base(Game.BlackMythWukongCoop)
     {
         _serverApi = serverApi;
         _gameHostingManager = gameHostingManager;

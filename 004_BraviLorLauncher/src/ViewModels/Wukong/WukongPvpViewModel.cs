@@ -17,6 +17,7 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using Avalonia.Controls.Notifications;
 using Avalonia.Threading;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
@@ -124,12 +125,12 @@ namespace BraviLor.Launcher.ViewModels.Wukong
         public ObservableCollection<RegionInfoViewModel> Regions { get; }
 
         /// <summary>
-        /// The launcher and installation pipeline are the ones registered under the Wukong key.
+        /// The launcher and installation pipeline are the ones registered under the PvP game key.
         /// Regions starts empty and is filled by RefreshRegions.
         /// </summary>
         public WukongPvpViewModel(
-            [FromKeyedServices(Game.Wukong)] IGameLauncher gameLauncher,
-            [FromKeyedServices(Game.Wukong)] IProfileInstallationPipeline installationPipeline,
+            [FromKeyedServices(Game.BlackMythWukongPvp)] IGameLauncher gameLauncher,
+            [FromKeyedServices(Game.BlackMythWukongPvp)] IProfileInstallationPipeline installationPipeline,
             RegionPinger regionPinger,
             IGameHostingPlatformManager gameHostingManager,
             IMatchmakingApi matchmakingApi,
@@ -140,7 +141,7 @@ namespace BraviLor.Launcher.ViewModels.Wukong
             INotificationDisplay notificationDisplay,
             IGameHostingPlatformManager platformManager,
             ILogger<WukongPvpViewModel> logger) :
-            base(Game.Wukong)
+            base(Game.BlackMythWukongPvp)
         {
             _gameLauncher = gameLauncher;
             _installationPipeline = installationPipeline;
@@ -263,12 +264,12 @@ namespace BraviLor.Launcher.ViewModels.Wukong
                     (Resources.ConnectingToServer, async (_, c) =>
                     {
                         // Maps the environment index to the server environment. For example, 1
-                        // gives Stage, while 0 or any other value such as 2 gives Prod.
+                        // gives Staging, while 0 or any other value such as 2 gives Production.
                         ServerEnvironment? environment = SelectedEnvironment switch
                         {
-                            0 => ServerEnvironment.Prod,
-                            1 => ServerEnvironment.Stage,
-                            _ => ServerEnvironment.Prod
+                            0 => ServerEnvironment.Production,
+                            1 => ServerEnvironment.Staging,
+                            _ => ServerEnvironment.Production
                         };
 
                         // Sends every match setting together with the locally generated code. The

@@ -2,7 +2,7 @@
  * Code-behind for a two-button dialog that lets the user choose a game's install folder. The
  * constructor resolves a view model for the given game and assigns it as DataContext, which starts
  * the view model's async initialization in the background. The folder-picker handler writes the
- * chosen path into the view model and then calls Refresh. The markup binds IsValid to both the
+ * chosen path into the view model and then calls Refresh. The markup binds FolderSelected to both the
  * path panel's visibility and the confirm button.
  */
 using System.Threading.Tasks;

@@ -2,7 +2,7 @@
  * Code-behind for a dialog that gets its view model from the app's service container, lets the
  * user pick one .sav file through the platform file picker, and stores that file's local path on
  * the view model. The markup shows the path and enables Confirm through the view model's
- * IsFileSelected.
+ * FileSelected.
  */
 using System.Diagnostics.CodeAnalysis;
 using Avalonia.Controls;
@@ -19,7 +19,7 @@ public sealed partial class UploadSaveFileDialog : TwofoldDialog
 {
     public UploadSaveFileDialog()
     {
-        // Assigned before InitializeComponent, so the bindings to SelectedFile and IsFileSelected
+        // Assigned before InitializeComponent, so the bindings to SelectedFile and FileSelected
         // find the view model when the controls are built.
         DataContext = App.Services.GetRequiredService<UploadSaveFileDialogViewModel>();
         InitializeComponent();
@@ -36,7 +36,7 @@ public sealed partial class UploadSaveFileDialog : TwofoldDialog
             AllowMultiple = false,
             FileTypeFilter =
             [
-                new FilePickerFileType(Resources.GameSaveFiles) { Patterns = ["*.sav"] },
+                new FilePickerFileType(Localization.Resources.GameSaveFiles) { Patterns = ["*.sav"] },
             ],
         };
         var folder = await storageProvider.OpenFilePickerAsync(options);
