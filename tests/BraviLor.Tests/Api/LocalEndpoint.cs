@@ -1,0 +1,60 @@
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+
+namespace BraviLor.Tests.Api;
+
+/// <summary>
+/// A loopback HTTP endpoint for the API tests: answers each request with what the test's handler
+/// returns and keeps the requests it saw (method, path, Authorization header, body).
+/// </summary>
+public sealed class LocalEndpoint : IDisposable
+{
+    public sealed record Seen(string Method, string Path, string? Authorization, string Body);
+
+    private readonly HttpListener _listener = new();
+    private readonly Func<Seen, (int Status, string? Body)> _handler;
+
+    public List<Seen> Requests { get; } = [];
+    public Uri BaseAddress { get; }
+
+    public LocalEndpoint(Func<Seen, (int Status, string? Body)> handler)
+    {
+        _handler = handler;
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        BaseAddress = new Uri($"http://127.0.0.1:{port}/");
+        _listener.Prefixes.Add(BaseAddress.ToString());
+        _listener.Start();
+        _ = Task.Run(ServeAsync);
+    }
+
+    private async Task ServeAsync()
+    {
+        while (_listener.IsListening)
+        {
+            HttpListenerContext context;
+            try { context = await _listener.GetContextAsync(); }
+            catch (Exception) { return; }
+
+            using var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8);
+            var seen = new Seen(context.Request.HttpMethod, context.Request.Url!.AbsolutePath,
+                context.Request.Headers["Authorization"], await reader.ReadToEndAsync());
+            lock (Requests) Requests.Add(seen);
+
+            var (status, body) = _handler(seen);
+            context.Response.StatusCode = status;
+            if (body != null)
+            {
+                var bytes = Encoding.UTF8.GetBytes(body);
+                context.Response.ContentType = "application/json";
+                await context.Response.OutputStream.WriteAsync(bytes);
+            }
+            context.Response.Close();
+        }
+    }
+
+    public void Dispose() => _listener.Close();
+}
