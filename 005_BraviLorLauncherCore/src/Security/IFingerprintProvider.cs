@@ -1,0 +1,6 @@
+namespace BraviLor.Launcher.Core.Security;
+
+public interface IFingerprintProvider
+{
+    string GetDeviceFingerprint();
+}
