@@ -17,14 +17,14 @@ public class ApiClientTests
 
     // The clients as the launcher gets them: HostConfiguration, AddApiHttpClients, one bearer token
     // and the RateLimitProvider.
-    private static IServerApi ServerApi(LocalEndpoint endpoint, string token = "test-token")
+    private static TApi Api<TApi>(LocalEndpoint endpoint, string token = "test-token") where TApi : notnull
     {
         var services = new ServiceCollection().AddLogging();
         new HostConfiguration(services)
             .AddApiHttpClients(client => client.BaseAddress = endpoint.BaseAddress)
             .AddTokens<BearerToken>([new BearerToken(token)])
             .UseProvider<RateLimitProvider<BearerToken>, BearerToken>();
-        return services.BuildServiceProvider().GetRequiredService<IServerApi>();
+        return services.BuildServiceProvider().GetRequiredService<TApi>();
     }
 
     [Fact]
@@ -32,7 +32,7 @@ public class ApiClientTests
     {
         using var endpoint = new LocalEndpoint(_ => (200, TwoServers));
 
-        var response = await ServerApi(endpoint).GetServersAsync();
+        var response = await Api<IServerApi>(endpoint).GetServersAsync();
 
         Assert.True(response.TryOk(out var data));
         Assert.Equal(["First", "Second"], data.Servers.Select(s => s.Name));
@@ -42,11 +42,24 @@ public class ApiClientTests
     }
 
     [Fact]
+    public async Task Login_posts_the_command_and_reads_the_tokens()
+    {
+        using var endpoint = new LocalEndpoint(_ => (200, """{"accessToken":"a.b.c","refreshToken":"r1","userGuid":"0f8fad5b-d9cb-469f-a165-70867728950e","username":"guest"}"""));
+
+        var response = await Api<IAuthApi>(endpoint).LoginAsync(new LoginCommand("guest@example.org", "secret"));
+
+        Assert.True(response.TryOk(out var result));
+        Assert.Equal(("a.b.c", "r1"), (result.AccessToken, result.RefreshToken));
+        Assert.Equal(("POST", "/api/auth/login"), (endpoint.Requests[0].Method, endpoint.Requests[0].Path));
+        Assert.Equal("""{"email":"guest@example.org","password":"secret"}""", endpoint.Requests[0].Body);
+    }
+
+    [Fact]
     public async Task Bad_request_gives_the_error_code()
     {
         using var endpoint = new LocalEndpoint(_ => (400, """{"code":"RoomLimitReached"}"""));
 
-        var response = await ServerApi(endpoint).CreateServerAsync(new CreateServerRequest("Room", Region.EuWest));
+        var response = await Api<IServerApi>(endpoint).CreateServerAsync(new CreateServerRequest("Room", Region.EuWest));
 
         Assert.False(response.TryOk(out _));
         Assert.True(response.TryBadRequest(out var error));
@@ -58,7 +71,7 @@ public class ApiClientTests
     {
         using var endpoint = new LocalEndpoint(_ => (200, """{"serverId":7}"""));
 
-        var response = await ServerApi(endpoint).CreateServerAsync(new CreateServerRequest("Room", Region.MiddleEast));
+        var response = await Api<IServerApi>(endpoint).CreateServerAsync(new CreateServerRequest("Room", Region.MiddleEast));
 
         Assert.True(response.TryOk(out var created));
         Assert.Equal(7, created.ServerId);
@@ -70,7 +83,7 @@ public class ApiClientTests
     {
         using var endpoint = new LocalEndpoint(_ => (204, null));
 
-        var response = await ServerApi(endpoint).DeleteServerAsync(3);
+        var response = await Api<IServerApi>(endpoint).DeleteServerAsync(3);
 
         Assert.True(response.IsNoContent);
         Assert.Equal(("DELETE", "/api/server/3"), (endpoint.Requests[0].Method, endpoint.Requests[0].Path));
@@ -81,7 +94,7 @@ public class ApiClientTests
     {
         using var endpoint = new LocalEndpoint(_ => (204, null));
 
-        await ServerApi(endpoint, "abc123").LeaveServerAsync(3);
+        await Api<IServerApi>(endpoint, "abc123").LeaveServerAsync(3);
 
         Assert.Equal("Bearer abc123", endpoint.Requests[0].Authorization);
     }
@@ -90,7 +103,7 @@ public class ApiClientTests
     public async Task Several_calls_in_a_row_all_complete()
     {
         using var endpoint = new LocalEndpoint(_ => (200, TwoServers));
-        var api = ServerApi(endpoint);
+        var api = Api<IServerApi>(endpoint);
         using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(10));
 
         for (var i = 0; i < 5; i++)
@@ -103,7 +116,7 @@ public class ApiClientTests
     public async Task Too_many_requests_pauses_the_token()
     {
         using var endpoint = new LocalEndpoint(_ => (429, null));
-        var api = ServerApi(endpoint);
+        var api = Api<IServerApi>(endpoint);
         using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(10));
         await api.GetServersAsync(timeout.Token);
 
