@@ -1,0 +1,128 @@
+using System.Net;
+using System.Net.Sockets;
+using BraviLor.Launcher.Core.Api.Api;
+using BraviLor.Launcher.Core.Api.Client;
+using BraviLor.Launcher.Core.Identity;
+using BraviLor.Launcher.Core.Insights;
+using BraviLor.Launcher.Core.Regions;
+using BraviLor.Tests.Support;
+using Microsoft.Extensions.DependencyInjection;
+
+namespace BraviLor.Tests.Identity;
+
+/// <summary>
+/// Sign-in against the backend stand-in, with the services built as the launcher's AddApiClients
+/// builds them. In the backend's collection, so that no two tests share the token file at once.
+/// </summary>
+[Collection(BackendCollection.Name)]
+public sealed class AuthManagerTests(BackendFixture backend)
+{
+    private const string Email = "tester@bravilor.test";
+    private const string Password = "tester-password";
+
+    private readonly string _baseUrl = backend.BaseUrl;
+
+    /// <summary>A new run of the launcher: a fresh container, as DependencyInjection.AddApiClients fills it.</summary>
+    private static ServiceProvider NewRun(string baseUrl)
+    {
+        var services = new ServiceCollection().AddLogging();
+        services.AddSingleton<SecureStorage>();
+        services.AddSingleton<AuthManager>();
+        services.AddTransient<TokenRefreshHandler>();
+        services.AddSingleton<RegionPinger>();
+        var hostConfiguration = new HostConfiguration(services);
+        hostConfiguration.AddApiHttpClients(client => client.BaseAddress = new Uri(baseUrl), builder =>
+        {
+            if (builder.Name != nameof(IAuthApi)) builder.AddHttpMessageHandler<TokenRefreshHandler>();
+        });
+        hostConfiguration.AddTokens<BearerToken>([new BearerToken("")]);
+        hostConfiguration.UseProvider<RateLimitProvider<BearerToken>, BearerToken>();
+        return services.BuildServiceProvider();
+    }
+
+    [Fact]
+    public async Task Login_succeeds_only_with_the_right_password_and_tells_who_signed_in()
+    {
+        var auth = NewRun(_baseUrl).GetRequiredService<AuthManager>();
+
+        Assert.Equal("Wrong e-mail address or password.", await auth.LoginAsync(Email, "wrong", rememberMe: true));
+        Assert.False(auth.IsLoggedIn);
+
+        Assert.Null(await auth.LoginAsync(Email, Password, rememberMe: true));
+        Assert.True(auth.IsLoggedIn);
+        Assert.Equal("tester", auth.Username);
+        Assert.True(auth.TesterFeaturesEnabled);
+        Assert.Equal(auth.UserGuid.ToString(), Telemetry.UserGuid);
+    }
+
+    [Theory]
+    [InlineData(true)]
+    [InlineData(false)]
+    public async Task The_next_run_refreshes_from_the_stored_token_only_when_remember_me_was_on(bool rememberMe)
+    {
+        var first = NewRun(_baseUrl).GetRequiredService<AuthManager>();
+        Assert.Null(await first.LoginAsync(Email, Password, rememberMe));
+        Assert.True(await first.RefreshTokenAsync(CancellationToken.None));
+
+        var next = NewRun(_baseUrl).GetRequiredService<AuthManager>();
+
+        Assert.Equal(rememberMe, await next.RefreshTokenAsync(CancellationToken.None));
+        Assert.Equal(rememberMe, next.IsLoggedIn);
+    }
+
+    [Fact]
+    public async Task Logout_ends_the_session_and_leaves_no_stored_token()
+    {
+        var run = NewRun(_baseUrl);
+        var auth = run.GetRequiredService<AuthManager>();
+        Assert.Null(await auth.LoginAsync(Email, Password, rememberMe: true));
+
+        await auth.LogoutAsync(CancellationToken.None);
+
+        Assert.False(auth.IsLoggedIn);
+        Assert.Null(run.GetRequiredService<SecureStorage>().AccessToken);
+        Assert.Null(await run.GetRequiredService<SecureStorage>().RetrieveRefreshToken());
+        Assert.Empty(Telemetry.UserGuid);
+        Assert.False(await NewRun(_baseUrl).GetRequiredService<AuthManager>().RefreshTokenAsync(CancellationToken.None));
+    }
+
+    [Fact]
+    public async Task A_401_is_answered_by_one_refresh_and_the_request_is_resent_with_the_new_token()
+    {
+        Assert.Null(await NewRun(_baseUrl).GetRequiredService<AuthManager>().LoginAsync(Email, Password, rememberMe: true));
+        // The next run holds no access token yet, so its first call is refused.
+        var run = NewRun(_baseUrl);
+
+        var response = await run.GetRequiredService<IMatchmakingApi>().RegionsAsync();
+
+        Assert.True(response.IsOk);
+        Assert.NotNull(run.GetRequiredService<SecureStorage>().AccessToken);
+        Assert.True(run.GetRequiredService<AuthManager>().IsLoggedIn);
+    }
+
+    [Fact]
+    public async Task Refresh_returns_false_when_the_backend_cannot_be_reached()
+    {
+        Assert.Null(await NewRun(_baseUrl).GetRequiredService<AuthManager>().LoginAsync(Email, Password, rememberMe: true));
+        var closed = new TcpListener(IPAddress.Loopback, 0);
+        closed.Start();
+        var nobodyListens = $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}";
+        closed.Stop();
+
+        Assert.False(await NewRun(nobodyListens).GetRequiredService<AuthManager>().RefreshTokenAsync(CancellationToken.None));
+    }
+
+    [Fact]
+    public async Task Regions_come_back_with_a_ping_and_are_cached()
+    {
+        var run = NewRun(_baseUrl);
+        Assert.Null(await run.GetRequiredService<AuthManager>().LoginAsync(Email, Password, rememberMe: true));
+        var pinger = run.GetRequiredService<RegionPinger>();
+
+        var regions = await pinger.GetCachedRegionsAsync();
+
+        Assert.NotEmpty(regions);
+        Assert.All(regions, region => Assert.InRange(region.PingMs, 0, 999));
+        Assert.Same(regions, await pinger.GetCachedRegionsAsync());
+    }
+}
