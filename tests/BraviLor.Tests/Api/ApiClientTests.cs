@@ -118,11 +118,10 @@ public class ApiClientTests
         using var endpoint = new LocalEndpoint(_ => (429, null));
         var api = Api<IServerApi>(endpoint);
         using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(10));
-        await api.GetServersAsync(timeout.Token);
-
         var clock = Stopwatch.StartNew();
         await api.GetServersAsync(timeout.Token);
+        await api.GetServersAsync(timeout.Token);
 
-        Assert.True(clock.Elapsed >= TimeSpan.FromMilliseconds(800), $"next call went out after {clock.Elapsed}");
+        Assert.True(clock.Elapsed >= TimeSpan.FromSeconds(1), $"next call went out after {clock.Elapsed}");
     }
 }
