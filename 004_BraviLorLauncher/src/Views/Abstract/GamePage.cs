@@ -33,6 +33,9 @@ public abstract class GamePage : VersionTitleWindow
 
     public void BackToLogin(object sender, RoutedEventArgs e)
     {
+        // Pressing the menu's logout item lands here before the item's own command, which would
+        // only run on release, after this window has closed; so the command runs here first.
+        (sender as MenuItem)?.Command?.Execute(null);
         // The new main window is assigned before Close, so the app always has a main window.
         App.AssignMainWindow(new LogInWindow
         {

@@ -1,0 +1,29 @@
+using Avalonia.Headless.XUnit;
+using BraviLor.Core.Types;
+using BraviLor.Launcher.ViewModels.Helpers;
+
+namespace BraviLor.Tests.Launcher;
+
+public class SearchComponentTests
+{
+    // 45 results at 20 a page: page 3 skips 40 and holds the last five, and three page buttons
+    // are shown with the third selected.
+    [AvaloniaFact]
+    public async Task Changing_the_page_runs_the_search_for_that_page_and_rebuilds_the_page_buttons()
+    {
+        var all = Enumerable.Range(1, 45).ToList();
+        SearchFunc<int, string> search = (_, _, _, skip, take, _, _) =>
+            Task.FromResult(new PagedQueryResult<int>(all.Skip(skip).Take(take).ToList(), all.Count));
+        using var component = new SearchComponent<int, string>([new SortOption<string>("Name", "name", false)], search);
+        ICollection<int> shown = [];
+        component.OnResultsChanged += page => shown = page;
+
+        await component.Refresh();
+        Assert.Equal(all.Take(20), shown);
+
+        component.Page = 3;
+        await LauncherRun.WaitUntil(() => shown.SequenceEqual(all.Skip(40)));
+        await LauncherRun.WaitUntil(() => component.PagingButtons.Count == 3);
+        Assert.Equal(3, component.PagingButtons.Single(b => b.IsSelected).PageNumber);
+    }
+}
