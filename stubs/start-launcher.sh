@@ -11,9 +11,10 @@ port="${BACKEND_PORT:-7080}"
 
 dotnet build "$root/004_BraviLorLauncher/BraviLor.Launcher.csproj" -nologo -v quiet -clp:ErrorsOnly
 
-"$here/start-services.sh" "$port" &
+# In a process group of their own, so that the services stop together with the launcher.
+setsid "$here/start-services.sh" "$port" &
 services_pid=$!
-trap 'kill "$services_pid" 2>/dev/null || true; wait 2>/dev/null || true' EXIT INT TERM
+trap 'kill -- -"$services_pid" 2>/dev/null || true' EXIT INT TERM
 
 until curl -s -o /dev/null "http://127.0.0.1:$port/"; do
     kill -0 "$services_pid" 2>/dev/null || { echo "the services did not start" >&2; exit 1; }
