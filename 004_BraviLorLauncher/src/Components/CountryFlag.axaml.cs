@@ -1,5 +1,5 @@
 /*
- * Only loads the markup, which draws the data context's FlagPath vector image at 24 by 24.
+ * Only loads the markup, which draws the data context's ImageAsset vector image at 24 by 24.
  */
 using Avalonia;
 using Avalonia.Controls;

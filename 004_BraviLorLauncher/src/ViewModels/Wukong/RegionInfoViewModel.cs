@@ -1,7 +1,7 @@
 /*
  * One region as the region lists show it: its localized name, its ping in milliseconds and a
  * brush that colours the ping from good to bad. PingLabel stays a number so that the lowest ping
- * sorts first.
+ * sorts first. The name follows language changes.
  */
 using Avalonia.Media;
 using I18N.Avalonia.Interface;
@@ -18,6 +18,7 @@ public class RegionInfoViewModel : ViewModelBase
     {
         Region = regionInfo.Region;
         PingLabel = regionInfo.PingMs;
+        App.Services.GetRequiredService<ILocalizer>().LanguageChangedNotification += () => OnPropertyChanged(nameof(Name));
     }
 
     public Region Region { get; }
