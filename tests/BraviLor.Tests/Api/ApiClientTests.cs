@@ -118,7 +118,9 @@ public class ApiClientTests
         using var endpoint = new LocalEndpoint(_ => (429, null));
         var api = Api<IServerApi>(endpoint);
         using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(10));
+        // The token may already wait in the provider when the 429 arrives, so the pause holds back the call after next.
         var clock = Stopwatch.StartNew();
+        await api.GetServersAsync(timeout.Token);
         await api.GetServersAsync(timeout.Token);
         await api.GetServersAsync(timeout.Token);
 
