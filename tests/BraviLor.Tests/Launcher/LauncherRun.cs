@@ -11,8 +11,8 @@ namespace BraviLor.Tests.Launcher;
 
 /// <summary>
 /// One run of the launcher inside the headless test application: the services as Program registers
-/// them (pointed at the backend stand-in) and an App built on them, whose styles and resources the
-/// test application takes over once.
+/// them (pointed at the backend stand-in) and an App built on them, whose styles and resources each
+/// test's application takes over.
 /// </summary>
 internal sealed class LauncherRun
 {
@@ -23,11 +23,7 @@ internal sealed class LauncherRun
     public LauncherRun(string backendUrl)
     {
         var services = new ServiceCollection();
-        services.AddRegisteredServices(new AppConfiguration
-        {
-            MasterServerUrl = backendUrl,
-            OtlpEndpoint = "http://127.0.0.1:9/otlp"
-        });
+        services.AddRegisteredServices(new AppConfiguration { MasterServerUrl = backendUrl });
         Services = services.BuildServiceProvider();
         App = new App(Services);
 
