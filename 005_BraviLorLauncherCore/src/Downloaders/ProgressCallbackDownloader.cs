@@ -1,12 +1,15 @@
 /*
  * Downloads a URL to a file, reporting progress in percent (0-100) while the body arrives. Without a
- * Content-Length header the progress is reported only once, at 100, when the file is complete.
+ * Content-Length header the progress is reported only once, at 100, when the file is complete. A body
+ * sent with a Content-Encoding (a gzip-encoded save blob) is written decoded, as HTTP clients read it.
  */
+using System.Net;
+
 namespace BraviLor.Launcher.Core.Downloaders;
 
 public class ProgressCallbackDownloader
 {
-    private readonly HttpClient _httpClient = new();
+    private readonly HttpClient _httpClient = new(new HttpClientHandler { AutomaticDecompression = DecompressionMethods.All });
 
     public async Task DownloadFileAsync(string url, string destinationPath, IProgress<double>? progress, CancellationToken ct)
     {

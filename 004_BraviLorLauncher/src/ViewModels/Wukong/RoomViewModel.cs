@@ -251,6 +251,7 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
                 }
 
                 failedToAllocate = true;
+                _notificationDisplay.ShowResponseNotification(response);
                 return true;
             }),
             (CheckingForModUpdates, (setMsg, c) =>

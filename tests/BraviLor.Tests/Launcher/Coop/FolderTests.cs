@@ -1,0 +1,55 @@
+using Avalonia.Controls.Notifications;
+using Avalonia.Headless.XUnit;
+using BraviLor.Launcher.Core.Api.Model;
+using BraviLor.Launcher.Core.Games;
+using BraviLor.Launcher.Core.Settings;
+using BraviLor.Launcher.Localization;
+using BraviLor.Launcher.Views.Dialogs;
+using BraviLor.Tests.LauncherCore;
+using BraviLor.Tests.Support;
+
+namespace BraviLor.Tests.Launcher.Coop;
+
+[Collection(BackendCollection.Name)]
+public sealed class FolderTests(BackendFixture backend)
+{
+    // What the folder picker hands the dialog once a folder is chosen.
+    private static void Pick(GamePathDialog dialog, string folder)
+    {
+        dialog.ViewModel.SelectedFolder = folder;
+        dialog.ViewModel.Refresh();
+    }
+
+    [AvaloniaFact]
+    public async Task Without_a_store_install_launching_asks_for_the_folder_refuses_one_without_b1_and_the_menu_saves_a_good_one()
+    {
+        using var settings = new SettingsScope();
+        var game = CoopPage.NewGameFolder();
+        var page = await CoopPage.Open(backend.BaseUrl, CoopPage.Owner);
+        var room = await page.Select(await page.CreateRoom(Region.EuWest));
+        await LauncherRun.WaitUntil(() => page.ViewModel.GameFolder == Resources.NotFound);
+
+        var launch = room.LaunchGameCommand.ExecuteAsync(null);
+        await page.Toast(NotificationType.Warning, Resources.SteamGameInstallationFolderNotFoundPleaseSelect);
+        var asked = await page.Dialog<GamePathDialog>();
+        Pick(asked, Path.Combine(game, "b1"));
+        CoopPage.Press(asked, "PositiveButton");
+        await launch;
+        await page.Toast(NotificationType.Warning, Resources.InvalidFolderSelectedExpectedB1);
+        Assert.False(page.Shows<ProgressDialog>());
+        Assert.Empty(new SettingsManager().ReadSettingsFromDisk().GameInstallationFolderOverrides);
+
+        page.ClickMenu(2);
+        var chosen = await page.Dialog<GamePathDialog>();
+        Pick(chosen, game);
+        CoopPage.Press(chosen, "PositiveButton");
+        await LauncherRun.WaitUntil(() => page.ViewModel.GameFolder == game);
+        Assert.Equal(game, new SettingsManager().ReadSettingsFromDisk().GameInstallationFolderOverrides[Game.BlackMythWukongCoop]);
+
+        page.ClickMenu(2);
+        var shown = await page.Dialog<GamePathDialog>();
+        await LauncherRun.WaitUntil(() => shown.ViewModel.SelectedFolder == game);
+        CoopPage.Press(shown, "NegativeButton");
+        Directory.Delete(game, true);
+    }
+}
