@@ -167,5 +167,5 @@ internal static partial class ServerEndpoints
     private static ServerDto ToDto(Room room) =>
         new(room.Id, room.Name, room.Region, ToDto(room.Owner), room.Members.Select(ToDto).ToList());
 
-    private static MemberDto ToDto(Account account) => new(account.UserGuid, account.Username);
+    private static MemberDto ToDto(Account account) => new(account.UserGuid, account.Username, account.Bio);
 }
