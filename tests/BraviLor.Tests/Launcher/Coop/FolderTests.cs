@@ -42,13 +42,14 @@ public sealed class FolderTests(BackendFixture backend)
         page.ClickMenu(2);
         var chosen = await page.Dialog<GamePathDialog>();
         Pick(chosen, game);
+        Assert.True(CoopPage.ShowsPath(chosen, game));
         CoopPage.Press(chosen, "PositiveButton");
         await LauncherRun.WaitUntil(() => page.ViewModel.GameFolder == game);
         Assert.Equal(game, new SettingsManager().ReadSettingsFromDisk().GameInstallationFolderOverrides[Game.BlackMythWukongCoop]);
 
         page.ClickMenu(2);
         var shown = await page.Dialog<GamePathDialog>();
-        await LauncherRun.WaitUntil(() => shown.ViewModel.SelectedFolder == game);
+        await LauncherRun.WaitUntil(() => CoopPage.ShowsPath(shown, game));
         CoopPage.Press(shown, "NegativeButton");
         Directory.Delete(game, true);
     }

@@ -87,6 +87,13 @@ internal sealed class CoopPage
         menu.Hide();
     }
 
+    /// <summary>Whether the dialog shows this path (long paths wrap at zero-width spaces).</summary>
+    public static bool ShowsPath(Control dialog, string path)
+    {
+        dialog.UpdateLayout();
+        return dialog.GetVisualDescendants().OfType<TextBlock>().Any(t => t.IsEffectivelyVisible && t.Text?.Replace("\u200B", "") == path);
+    }
+
     /// <summary>A click on an enabled button, named in the dialog's markup or the only one there.</summary>
     public static void Press(Control dialog, string? name = null)
     {

@@ -34,6 +34,7 @@ public sealed class SavesTests(BackendFixture backend)
         var dialog = await owner.Dialog<UploadSaveFileDialog>();
         dialog.ViewModel!.SelectedFile = picked;
         dialog.ViewModel.Refresh();
+        Assert.True(CoopPage.ShowsPath(dialog, picked));
         CoopPage.Press(dialog, "PositiveButton");
         await upload;
         await owner.Toast(NotificationType.Success, Resources.SaveFileUploadedSuccessfully);
