@@ -13,9 +13,11 @@ namespace BraviLor.Tests.Launcher.Coop;
 [Collection(BackendCollection.Name)]
 public sealed class FolderTests(BackendFixture backend)
 {
-    // What the folder picker hands the dialog once a folder is chosen.
-    private static void Pick(GamePathDialog dialog, string folder)
+    // What the folder picker hands the dialog once a folder is chosen. The dialog reads the current
+    // folder in the background as it opens; a user picks only a moment later.
+    private static async Task Pick(GamePathDialog dialog, string folder)
     {
+        await Task.Delay(TimeSpan.FromSeconds(1));
         dialog.ViewModel.SelectedFolder = folder;
         dialog.ViewModel.Refresh();
     }
@@ -32,7 +34,7 @@ public sealed class FolderTests(BackendFixture backend)
         var launch = room.LaunchGameCommand.ExecuteAsync(null);
         await page.Toast(NotificationType.Warning, Resources.SteamGameInstallationFolderNotFoundPleaseSelect);
         var asked = await page.Dialog<GamePathDialog>();
-        Pick(asked, Path.Combine(game, "b1"));
+        await Pick(asked, Path.Combine(game, "b1"));
         CoopPage.Press(asked, "PositiveButton");
         await launch;
         await page.Toast(NotificationType.Warning, Resources.InvalidFolderSelectedExpectedB1);
@@ -41,7 +43,7 @@ public sealed class FolderTests(BackendFixture backend)
 
         page.ClickMenu(2);
         var chosen = await page.Dialog<GamePathDialog>();
-        Pick(chosen, game);
+        await Pick(chosen, game);
         Assert.True(CoopPage.ShowsPath(chosen, game));
         CoopPage.Press(chosen, "PositiveButton");
         await LauncherRun.WaitUntil(() => page.ViewModel.GameFolder == game);
