@@ -252,8 +252,9 @@ public sealed class PvpWindowTests(BackendFixture backend)
             var choosing = vm.ShowFolderSelectionDialogCommand.ExecuteAsync(null);
             GamePathDialog? dialog = null;
             await LauncherRun.WaitUntil(() => (dialog = window.GetVisualDescendants().OfType<GamePathDialog>().SingleOrDefault()) != null);
-            await dialog!.ViewModel.InitializeAsync();
-            dialog.ViewModel.SelectedFolder = folder;
+            // The dialog reads the current folder in the background as it opens; a user picks a moment later.
+            await Task.Delay(TimeSpan.FromSeconds(1));
+            dialog!.ViewModel.SelectedFolder = folder;
             dialog.ViewModel.Refresh();
             dialog.PositiveButtonClicked(null, new RoutedEventArgs());
             return await (Task<bool>)choosing;
