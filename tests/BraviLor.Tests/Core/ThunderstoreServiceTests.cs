@@ -50,7 +50,6 @@ public class ThunderstoreServiceTests(ModSitesFixture sites)
     [InlineData(ModSortByQuery.Author, "Cloud,Cloud,Monkey,Monkey,Sand")]
     [InlineData(ModSortByQuery.Downloads, "MoreBosses,StaffSkins,ConfigUI,CoopTweaks,CoreLib")]
     [InlineData(ModSortByQuery.Rating, "MoreBosses,ConfigUI,CoopTweaks,CoreLib,StaffSkins")]
-    [InlineData(ModSortByQuery.Created, "CoreLib,ConfigUI,StaffSkins,MoreBosses,CoopTweaks")]
     [InlineData(ModSortByQuery.LastUpdated, "CoreLib,MoreBosses,ConfigUI,StaffSkins,CoopTweaks")]
     public async Task Query_sorts_by_each_key(ModSortByQuery sortBy, string expected)
     {

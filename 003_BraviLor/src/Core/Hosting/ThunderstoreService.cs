@@ -224,9 +224,6 @@ public class ThunderstoreService : IModHostingService
                 ModSortByQuery.Rating => query.Descending
                     ? res.OrderByDescending(x => x.rating)
                     : res.OrderBy(x => x.rating),
-                ModSortByQuery.Created => query.Descending
-                    ? res.OrderByDescending(x => x.created)
-                    : res.OrderBy(x => x.created),
                 ModSortByQuery.LastUpdated => query.Descending
                     ? res.OrderByDescending(x => x.lastUpdated)
                     : res.OrderBy(x => x.lastUpdated),

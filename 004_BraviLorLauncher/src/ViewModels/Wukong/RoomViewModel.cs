@@ -251,7 +251,6 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
                 }
 
                 failedToAllocate = true;
-                _notificationDisplay.ShowResponseNotification(response);
                 return true;
             }),
             (CheckingForModUpdates, (setMsg, c) =>

@@ -5,7 +5,8 @@
  * the selection by server id, preferring a just-created room held in _toBeOpenedRoomId over the
  * current selection. Folder handling checks the hosting platform's folder first and falls back to
  * a dialog whose choice is checked and saved as a per-game settings override. Failures are logged
- * and shown as notifications instead of escaping the commands, a link that can't open included.
+ * and shown as notifications instead of escaping the commands, except in the two unguarded link
+ * commands.
  */
 using System.Collections.ObjectModel;
 using System.Diagnostics;
@@ -221,38 +222,23 @@ public sealed partial class WukongCoopViewModel : GamePageViewModelBase
     [RelayCommand]
     private void AlphaTestingDiscord()
     {
-        try
+        // UseShellExecute lets the operating system open the link with its default handler; this
+        // command has no catch, so a failure escapes it.
+        Process.Start(new ProcessStartInfo
         {
-            // UseShellExecute lets the operating system open the link with its default handler.
-            Process.Start(new ProcessStartInfo
-            {
-                FileName = _configuration.AlphaTestingLink,
-                UseShellExecute = true
-            });
-        }
-        catch (Exception ex)
-        {
-            _logger.LogError(ex, "Error while opening the Discord link");
-            _notificationDisplay.ShowNotification(NotificationType.Error, Resources.AnUnexpectedErrorOccured);
-        }
+            FileName = _configuration.AlphaTestingLink,
+            UseShellExecute = true
+        });
     }
 
     [RelayCommand]
     private void ReportFeedback()
     {
-        try
+        Process.Start(new ProcessStartInfo
         {
-            Process.Start(new ProcessStartInfo
-            {
-                FileName = _configuration.FeedbackLink,
-                UseShellExecute = true
-            });
-        }
-        catch (Exception ex)
-        {
-            _logger.LogError(ex, "Error while opening the feedback link");
-            _notificationDisplay.ShowNotification(NotificationType.Error, Resources.AnUnexpectedErrorOccured);
-        }
+            FileName = _configuration.FeedbackLink,
+            UseShellExecute = true
+        });
     }
 
     [RelayCommand]
@@ -260,8 +246,8 @@ public sealed partial class WukongCoopViewModel : GamePageViewModelBase
     {
         try
         {
-            // Same shell launch as the other link commands, and like theirs a failure becomes a
-            // logged error notification.
+            // Same shell launch as the other link commands, but failures here become a logged
+            // error notification.
             Process.Start(new ProcessStartInfo
             {
                 FileName = _configuration.PlayerPortalLink,

@@ -5,8 +5,7 @@
  * and stores the result in a local allocation. The second step installs the loader and mod
  * versions named in that allocation, and the third launches the game with connection arguments
  * built from it. The steps must run in this order because the later two read the allocation set by
- * the first. Region data comes from the pinger's cache at first and from a fresh ping on refresh,
- * and is rebuilt on the UI thread.
+ * the first. Region data comes from the pinger's cache and is rebuilt on the UI thread.
  */
 using System;
 using System.Collections.Generic;
@@ -402,38 +401,22 @@ namespace BraviLor.Launcher.ViewModels.Wukong
         private void AlphaTestingDiscord()
         {
             // UseShellExecute lets the operating system open the configured link with its default
-            // handler; as with the player portal, a link that can't be opened shows an error.
-            try
+            // handler.
+            Process.Start(new ProcessStartInfo
             {
-                Process.Start(new ProcessStartInfo
-                {
-                    FileName = _configuration.AlphaTestingLink,
-                    UseShellExecute = true
-                });
-            }
-            catch (Exception ex)
-            {
-                _logger.LogError(ex, "Error while opening the Discord link");
-                _notificationDisplay.ShowNotification(NotificationType.Error, Resources.AnUnexpectedErrorOccured);
-            }
+                FileName = _configuration.AlphaTestingLink,
+                UseShellExecute = true
+            });
         }
 
         [RelayCommand]
         private void ReportFeedback()
         {
-            try
+            Process.Start(new ProcessStartInfo
             {
-                Process.Start(new ProcessStartInfo
-                {
-                    FileName = _configuration.FeedbackLink,
-                    UseShellExecute = true
-                });
-            }
-            catch (Exception ex)
-            {
-                _logger.LogError(ex, "Error while opening the feedback link");
-                _notificationDisplay.ShowNotification(NotificationType.Error, Resources.AnUnexpectedErrorOccured);
-            }
+                FileName = _configuration.FeedbackLink,
+                UseShellExecute = true
+            });
         }
 
         [RelayCommand]
@@ -479,10 +462,7 @@ namespace BraviLor.Launcher.ViewModels.Wukong
             // reselected after the list is rebuilt.
             var selected = SelectedRegion?.Region;
 
-            // The first fill (nothing selected yet) reads the cache; a refresh pings again.
-            var regions = selected is null
-                ? await _regionPinger.GetCachedRegionsAsync()
-                : await _regionPinger.PingRegionsAsync();
+            var regions = await _regionPinger.GetCachedRegionsAsync();
             
             // The collection changes are posted to the UI thread because the await may resume
             // elsewhere. If a region was selected before, the matching new entry is chosen;

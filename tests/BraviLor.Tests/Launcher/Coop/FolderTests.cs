@@ -26,18 +26,18 @@ public sealed class FolderTests(BackendFixture backend)
     public async Task Without_a_store_install_launching_asks_for_the_folder_refuses_one_without_b1_and_the_menu_saves_a_good_one()
     {
         using var settings = new SettingsScope();
-        var game = CoopPage.NewGameFolder();
+        var game = Repository.NewGameFolder();
         var page = await CoopPage.Open(backend.BaseUrl, CoopPage.Owner);
         var room = await page.Select(await page.CreateRoom(Region.EuWest));
         await LauncherRun.WaitUntil(() => page.ViewModel.GameFolder == Resources.NotFound);
 
         var launch = room.LaunchGameCommand.ExecuteAsync(null);
-        await page.Toast(NotificationType.Warning, Resources.SteamGameInstallationFolderNotFoundPleaseSelect);
+        await page.Toast(Resources.SteamGameInstallationFolderNotFoundPleaseSelect, NotificationType.Warning);
         var asked = await page.Dialog<GamePathDialog>();
         await Pick(asked, Path.Combine(game, "b1"));
         CoopPage.Press(asked, "PositiveButton");
         await launch;
-        await page.Toast(NotificationType.Warning, Resources.InvalidFolderSelectedExpectedB1);
+        await page.Toast(Resources.InvalidFolderSelectedExpectedB1, NotificationType.Warning);
         Assert.False(page.Shows<ProgressDialog>());
         Assert.Empty(new SettingsManager().ReadSettingsFromDisk().GameInstallationFolderOverrides);
 

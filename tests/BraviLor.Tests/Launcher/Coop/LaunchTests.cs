@@ -20,20 +20,12 @@ namespace BraviLor.Tests.Launcher.Coop;
 public sealed class LaunchTests(BackendFixture backend) : IDisposable
 {
     private readonly SettingsScope _settings = new();
-    private readonly string _game = CoopPage.NewGameFolder();
-
-    private string StartedWith => Path.Combine(_game, "b1", "Binaries", "Win64", "started-with.env");
+    private readonly string _game = Repository.NewGameFolder();
 
     private async Task<CoopPage> OpenWithGameFolder(string backendUrl)
     {
         _settings.Override(Game.BlackMythWukongCoop, _game);
         return await CoopPage.Open(backendUrl, CoopPage.Owner);
-    }
-
-    private async Task<string[]> GameEnvironment()
-    {
-        await LauncherRun.WaitUntil(() => File.Exists(StartedWith));
-        return await File.ReadAllLinesAsync(StartedWith);
     }
 
     [AvaloniaFact]
@@ -59,20 +51,16 @@ public sealed class LaunchTests(BackendFixture backend) : IDisposable
         Assert.Equal([Resources.ConnectingToServer, Resources.CheckingForModUpdates, Resources.DownloadingSaveFile,
                 string.Format(Resources.LaunchingTheGameVia, "Steam")],
             shown.Where(m => !m.Contains('%')).Distinct());
-        await page.Toast(NotificationType.Success, Resources.JoiningRoom);
+        await page.Toast(Resources.JoiningRoom, NotificationType.Success);
         var mods = Path.Combine(StorageHelper.GetWukongMpInstallationPath("1.0.0"), "CSharpLoader", "Mods");
         Assert.True(File.Exists(Path.Combine(_game, "b1", "Binaries", "Win64", "CSharpLoader.standin.txt")));
         Assert.Equal(save, await File.ReadAllBytesAsync(Path.Combine(mods, "WukongMp.Coop", "ArchiveSaveFile.8.sav")));
-        var environment = await GameEnvironment();
-        Assert.Contains("GAME_MODE=co-op", environment);
-        Assert.Contains($"PLAYER_ID={page.Run.Auth.UserGuid}", environment);
-        Assert.Contains("NICKNAME=tester", environment);
-        Assert.Contains($"SERVER_ID={serverId}", environment);
-        Assert.Contains("SERVER_IP=127.0.0.1", environment);
-        Assert.Contains(environment, l => l.StartsWith("SERVER_PORT=") && int.Parse(l["SERVER_PORT=".Length..]) > 0);
-        Assert.Contains($"MOD_FOLDER={mods}", environment);
-        Assert.Contains($"API_BASE_URL={backend.BaseUrl}", environment);
-        Assert.Contains(environment, l => l.StartsWith("JWT_TOKEN=ey"));
+        var environment = await Repository.StartedWith(_game);
+        Assert.Equal(("co-op", page.Run.Auth.UserGuid.ToString(), "tester", serverId.ToString(), "127.0.0.1", mods, backend.BaseUrl),
+            (environment["GAME_MODE"], environment["PLAYER_ID"], environment["NICKNAME"], environment["SERVER_ID"],
+                environment["SERVER_IP"], environment["MOD_FOLDER"], environment["API_BASE_URL"]));
+        Assert.True(int.Parse(environment["SERVER_PORT"]) > 0);
+        Assert.StartsWith("ey", environment["JWT_TOKEN"]);
     }
 
     [AvaloniaFact]
@@ -83,7 +71,6 @@ public sealed class LaunchTests(BackendFixture backend) : IDisposable
         var room = await page.Select(serverId);
 
         var launch = room.LaunchGameCommand.ExecuteAsync(null);
-        await page.Toast(NotificationType.Error, Resources.NoCapacityInRegion);
         var offer = await page.Dialog<RegionUnavailableDialog>();
         Assert.Contains(Resources.MiddleEast, offer.ViewModel.DescriptionText);
         await LauncherRun.WaitUntil(() => offer.ViewModel.Regions.Count == Enum.GetValues<Region>().Length - 1);
@@ -92,13 +79,13 @@ public sealed class LaunchTests(BackendFixture backend) : IDisposable
         CoopPage.Press(offer, "PositiveButton");
         await launch;
 
-        Assert.Contains($"SERVER_ID={serverId}", await GameEnvironment());
+        Assert.Equal(serverId.ToString(), (await Repository.StartedWith(_game))["SERVER_ID"]);
         Assert.True((await page.Servers.GetServersAsync()).TryOk(out var servers));
         Assert.Equal(Region.EuWest, servers.Servers.Single(s => s.Id == serverId).Region);
     }
 
-    // A backend where EuWest is full and the Middle East is not: a failed EuWest allocation is shown
-    // and ends the launch, and a Middle East launch that stops for another reason (here a cancel
+    // A backend where EuWest is full and the Middle East is not: a failed EuWest allocation ends the
+    // launch, and a Middle East launch that stops for another reason (here a cancel
     // while the mod installs) offers no other region either.
     [AvaloniaFact]
     public async Task The_region_offer_follows_only_a_failed_Middle_East_allocation()
@@ -111,8 +98,8 @@ public sealed class LaunchTests(BackendFixture backend) : IDisposable
         var full = await page.Select(await page.CreateRoom(Region.EuWest));
 
         await full.LaunchGameCommand.ExecuteAsync(null);
-        await page.Toast(NotificationType.Error, Resources.NoCapacityInRegion);
         Assert.False(page.Shows<RegionUnavailableDialog>());
+        Assert.False(File.Exists(Repository.StartedWithFile(_game)));
 
         var middleEast = await page.Select(await page.CreateRoom(Region.MiddleEast));
         var launch = middleEast.LaunchGameCommand.ExecuteAsync(null);
@@ -121,7 +108,7 @@ public sealed class LaunchTests(BackendFixture backend) : IDisposable
         CoopPage.Press(dialog);
         await launch;
         Assert.False(page.Shows<RegionUnavailableDialog>());
-        Assert.False(File.Exists(StartedWith));
+        Assert.False(File.Exists(Repository.StartedWithFile(_game)));
     }
 
     public void Dispose()

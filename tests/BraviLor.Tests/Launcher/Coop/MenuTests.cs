@@ -2,11 +2,9 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Headless;
 using Avalonia.Input;
-using Avalonia.Controls.Notifications;
 using Avalonia.Headless.XUnit;
 using Avalonia.VisualTree;
 using BraviLor.Launcher.Core;
-using BraviLor.Launcher.Localization;
 using BraviLor.Tests.Support;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -15,39 +13,21 @@ namespace BraviLor.Tests.Launcher.Coop;
 [Collection(BackendCollection.Name)]
 public sealed class MenuTests(BackendFixture backend)
 {
-    private static void OpenTheThreeLinks(CoopPage page)
+    [AvaloniaFact]
+    public async Task Discord_portal_and_feedback_open_in_the_browser()
     {
+        var browser = Repository.Browser();
+        var page = await CoopPage.Open(backend.BaseUrl, CoopPage.Owner);
+        var links = page.Run.Services.GetRequiredService<AppConfiguration>();
+
         var discord = page.Window.GetVisualDescendants().OfType<Button>().Single(b => b.Command == page.ViewModel.AlphaTestingDiscordCommand);
         var centre = discord.TranslatePoint(new Point(discord.Bounds.Width / 2, discord.Bounds.Height / 2), page.Window)!.Value;
         page.Window.MouseDown(centre, MouseButton.Left);
         page.Window.MouseUp(centre, MouseButton.Left);
         page.ClickMenu(0);
         page.ClickMenu(1);
-    }
-
-    [AvaloniaFact]
-    public async Task Discord_portal_and_feedback_open_in_the_browser_and_a_link_that_cannot_open_is_reported()
-    {
-        var browser = CoopPage.Browser();
-        var page = await CoopPage.Open(backend.BaseUrl, CoopPage.Owner);
-        var links = page.Run.Services.GetRequiredService<AppConfiguration>();
-
-        OpenTheThreeLinks(page);
         await LauncherRun.WaitUntil(() => browser().Length == 3);
         Assert.Equal([links.AlphaTestingLink, links.PlayerPortalLink, links.FeedbackLink], browser());
         Assert.All(browser(), link => Assert.StartsWith("http://127.0.0.1:", link));
-
-        // No program on PATH opens links.
-        var path = Environment.GetEnvironmentVariable("PATH");
-        Environment.SetEnvironmentVariable("PATH", "");
-        try
-        {
-            OpenTheThreeLinks(page);
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("PATH", path);
-        }
-        await LauncherRun.WaitUntil(() => page.Toasts.Count(t => t == (NotificationType.Error, Resources.AnUnexpectedErrorOccured)) == 3);
     }
 }

@@ -21,17 +21,15 @@ namespace BraviLor.Tests.Launcher.Coop;
 [Collection(BackendCollection.Name)]
 public sealed class RoomsTests(BackendFixture backend)
 {
-    private static IServerApi Api(RoomsPlayer player) => player.Run.Services.GetRequiredService<IServerApi>();
-
     /// <summary>A room the owner made, with the members joined by an invite code (set up through the API).</summary>
-    private static async Task<string> RoomWith(RoomsPlayer owner, params RoomsPlayer[] members)
+    private static async Task<string> RoomWith(CoopPage owner, params CoopPage[] members)
     {
         var name = $"room {Guid.NewGuid():N}";
-        var created = await Api(owner).CreateServerAsync(new CreateServerRequest(name, Region.EuWest));
+        var created = await owner.Servers.CreateServerAsync(new CreateServerRequest(name, Region.EuWest));
         foreach (var member in members)
         {
-            var code = (await Api(owner).GenerateInviteToServerAsync(created.Ok()!.ServerId)).Ok()!.InviteCode;
-            Assert.True((await Api(member).AcceptInviteToServerAsync(new AcceptInviteToServerRequest(code))).IsOk);
+            var code = (await owner.Servers.GenerateInviteToServerAsync(created.Ok()!.ServerId)).Ok()!.InviteCode;
+            Assert.True((await member.Servers.AcceptInviteToServerAsync(new AcceptInviteToServerRequest(code))).IsOk);
         }
         return name;
     }
@@ -39,22 +37,22 @@ public sealed class RoomsTests(BackendFixture backend)
     [AvaloniaFact]
     public async Task The_list_shows_the_rooms_I_own_and_joined_and_keeps_the_selection_on_refresh()
     {
-        var other = await RoomsPlayer.SignIn(backend.BaseUrl);
-        var me = await RoomsPlayer.SignIn(backend.BaseUrl);
+        var other = await CoopPage.SignIn(backend.BaseUrl);
+        var me = await CoopPage.SignIn(backend.BaseUrl);
         var joined = await RoomWith(other, me);
         var own = await RoomWith(me);
         await RoomWith(other);
 
         me.Show();
-        await me.WaitUntil(() => me.Coop.Rooms.Count == 2);
-        Assert.Equal([(joined, false), (own, true)], me.Coop.Rooms.Select(r => (r.Name, r.IsOwner)));
+        await me.WaitUntil(() => me.ViewModel.Rooms.Count == 2);
+        Assert.Equal([(joined, false), (own, true)], me.ViewModel.Rooms.Select(r => (r.Name, r.IsOwner)));
 
         me.SelectRoom(joined);
         Assert.Equal(joined, me.Room.Name);
         Assert.True(me.Details.IsEffectivelyVisible);
         var before = me.Room;
         me.Click(me.Room.RefreshRoomCommand, me.Details);
-        await me.WaitUntil(() => me.Coop.SelectedRoom != before && me.Coop.SelectedRoom != null);
+        await me.WaitUntil(() => me.ViewModel.SelectedRoom != before && me.ViewModel.SelectedRoom != null);
         Assert.Equal(joined, me.Room.Name);
         Assert.True(me.Details.IsEffectivelyVisible);
     }
@@ -62,13 +60,13 @@ public sealed class RoomsTests(BackendFixture backend)
     [AvaloniaFact]
     public async Task Create_offers_the_regions_with_their_ping_needs_a_name_and_selects_the_new_room()
     {
-        var me = await RoomsPlayer.SignIn(backend.BaseUrl);
+        var me = await CoopPage.SignIn(backend.BaseUrl);
         var other = await RoomWith(me);
         me.Show();
-        await me.WaitUntil(() => me.Coop.Rooms.Count == 1);
+        await me.WaitUntil(() => me.ViewModel.Rooms.Count == 1);
         me.SelectRoom(other);
 
-        me.Click(me.Coop.OpenRoomCreationModalCommand);
+        me.Click(me.ViewModel.OpenRoomCreationModalCommand);
         var dialog = await me.Dialog<RoomCreationDialog>();
         var regions = dialog.GetVisualDescendants().OfType<ComboBox>().Single();
         await me.WaitUntil(() => regions.ItemCount == Enum.GetValues<Region>().Length && regions.SelectedItem != null);
@@ -95,21 +93,21 @@ public sealed class RoomsTests(BackendFixture backend)
         me.Click(create);
 
         await me.Toast(Resources.RoomCreated);
-        await me.WaitUntil(() => me.Coop.SelectedRoom?.Name == name);
+        await me.WaitUntil(() => me.ViewModel.SelectedRoom?.Name == name);
         Assert.Equal(Region.EastAsia, me.Room.Region.Region);
-        Assert.Equal(2, me.Coop.Rooms.Count);
+        Assert.Equal(2, me.ViewModel.Rooms.Count);
         Assert.False(dialog.IsAttachedToVisualTree());
     }
 
     [AvaloniaFact]
     public async Task The_owner_s_invite_code_lets_the_second_account_join_and_a_wrong_code_stays_with_the_backend_s_error()
     {
-        var owner = await RoomsPlayer.SignIn(backend.BaseUrl);
-        var member = await RoomsPlayer.SignIn(backend.BaseUrl);
+        var owner = await CoopPage.SignIn(backend.BaseUrl);
+        var member = await CoopPage.SignIn(backend.BaseUrl);
         var room = await RoomWith(owner);
         member.Show();
         owner.Show();
-        await owner.WaitUntil(() => owner.Coop.Rooms.Count == 1);
+        await owner.WaitUntil(() => owner.ViewModel.Rooms.Count == 1);
         owner.SelectRoom(room);
         owner.Click(owner.Room.GenerateInviteCodeCommand, owner.Details);
         await owner.WaitUntil(() => owner.Room.InviteGenerated);
@@ -123,27 +121,27 @@ public sealed class RoomsTests(BackendFixture backend)
         member.Focus();
         var codeBox = member.Window.GetVisualDescendants().OfType<TextBox>().Single(t => t.IsEffectivelyVisible);
         member.Type(codeBox, "WRONG123");
-        member.Click(member.Coop.JoinRoomCommand);
+        member.Click(member.ViewModel.JoinRoomCommand);
         await member.Toast(Resources.InvalidInviteCode);
         Assert.Equal("WRONG123", codeBox.Text);
-        Assert.Empty(member.Coop.Rooms);
+        Assert.Empty(member.ViewModel.Rooms);
 
         member.Type(codeBox, clipboard!);
-        member.Click(member.Coop.JoinRoomCommand);
+        member.Click(member.ViewModel.JoinRoomCommand);
         await member.Toast(Resources.JoinedRoom);
-        await member.WaitUntil(() => member.Coop.Rooms.Any(r => r.Name == room && !r.IsOwner));
+        await member.WaitUntil(() => member.ViewModel.Rooms.Any(r => r.Name == room && !r.IsOwner));
         Assert.Equal("", codeBox.Text);
     }
 
     [AvaloniaFact]
     public async Task The_owner_changes_the_region_kicks_and_deletes_and_a_member_leaves_each_after_confirming()
     {
-        var owner = await RoomsPlayer.SignIn(backend.BaseUrl);
-        var kicked = await RoomsPlayer.SignIn(backend.BaseUrl);
-        var leaving = await RoomsPlayer.SignIn(backend.BaseUrl);
+        var owner = await CoopPage.SignIn(backend.BaseUrl);
+        var kicked = await CoopPage.SignIn(backend.BaseUrl);
+        var leaving = await CoopPage.SignIn(backend.BaseUrl);
         var room = await RoomWith(owner, kicked, leaving);
         owner.Show();
-        await owner.WaitUntil(() => owner.Coop.Rooms.Count == 1);
+        await owner.WaitUntil(() => owner.ViewModel.Rooms.Count == 1);
         owner.SelectRoom(room);
 
         async Task ChangeRegion(Region region)
@@ -163,19 +161,19 @@ public sealed class RoomsTests(BackendFixture backend)
         Assert.Contains(owner.Details.GetVisualDescendants().OfType<TextBlock>(), t => t.Text == Resources.NorthAmerica);
 
         leaving.Show();
-        await leaving.WaitUntil(() => leaving.Coop.Rooms.Count == 1);
+        await leaving.WaitUntil(() => leaving.ViewModel.Rooms.Count == 1);
         leaving.SelectRoom(room);
         leaving.Click(leaving.Room.LeaveRoomCommand, leaving.Details);
         var leave = await leaving.Dialog<ConfirmationDialog>();
         Assert.Equal(Resources.AreYouSureYouWantToLeaveThisRoom, leave.Message);
         leaving.Answer(leave);
         await leaving.Toast(Resources.RoomLeft);
-        await leaving.WaitUntil(() => leaving.Coop.Rooms.Count == 0);
+        await leaving.WaitUntil(() => leaving.ViewModel.Rooms.Count == 0);
         leaving.Window.Close();
 
         owner.Focus();
         owner.Click(owner.Room.RefreshRoomCommand, owner.Details);
-        await owner.WaitUntil(() => owner.Coop.SelectedRoom?.Members.Count == 1);
+        await owner.WaitUntil(() => owner.ViewModel.SelectedRoom?.Members.Count == 1);
         var kick = owner.Details.GetVisualDescendants().OfType<ListBoxItem>().Single(i => i.DataContext == owner.Room.Members[0]);
         Assert.Equal(kicked.Run.Auth.Username, owner.Room.Members[0].Username);
         owner.Click(owner.Room.KickMemberCommand, kick);
@@ -183,7 +181,7 @@ public sealed class RoomsTests(BackendFixture backend)
         Assert.Equal(Resources.AreYouSureYouWantToKickThisMember, confirmKick.Message);
         owner.Answer(confirmKick);
         await owner.Toast(Resources.MemberKicked);
-        await owner.WaitUntil(() => owner.Coop.SelectedRoom is { AnyMembers: false });
+        await owner.WaitUntil(() => owner.ViewModel.SelectedRoom is { AnyMembers: false });
 
         owner.Click(owner.Room.DeleteRoomCommand, owner.Details);
         owner.Answer(await owner.Dialog<ConfirmationDialog>(), positive: false);
@@ -193,18 +191,18 @@ public sealed class RoomsTests(BackendFixture backend)
         Assert.Equal(Resources.AreYouSureYouWantToDeleteThisRoom, delete.Message);
         owner.Answer(delete);
         await owner.Toast(Resources.RoomDeleted);
-        await owner.WaitUntil(() => owner.Coop.Rooms.Count == 0);
-        Assert.Null(owner.Coop.SelectedRoom);
+        await owner.WaitUntil(() => owner.ViewModel.Rooms.Count == 0);
+        Assert.Null(owner.ViewModel.SelectedRoom);
     }
 
     [AvaloniaFact]
     public async Task Selecting_a_member_or_the_owner_shows_their_name_bio_or_the_no_bio_text_and_avatar()
     {
-        var owner = await RoomsPlayer.SignIn(backend.BaseUrl);
-        var member = await RoomsPlayer.SignIn(backend.BaseUrl, "tester@bravilor.test", "tester-password");
+        var owner = await CoopPage.SignIn(backend.BaseUrl);
+        var member = await CoopPage.SignIn(backend.BaseUrl, CoopPage.Owner);
         var room = await RoomWith(owner, member);
         owner.Show();
-        await owner.WaitUntil(() => owner.Coop.Rooms.Count == 1);
+        await owner.WaitUntil(() => owner.ViewModel.Rooms.Count == 1);
         owner.SelectRoom(room);
 
         async Task<List<string?>> Profile(Control opener)
@@ -236,19 +234,19 @@ public sealed class RoomsTests(BackendFixture backend)
     [AvaloniaFact]
     public async Task A_refused_update_delete_kick_or_leave_leaves_the_list_as_it_was()
     {
-        var owner = await RoomsPlayer.SignIn(backend.BaseUrl);
-        var member = await RoomsPlayer.SignIn(backend.BaseUrl);
+        var owner = await CoopPage.SignIn(backend.BaseUrl);
+        var member = await CoopPage.SignIn(backend.BaseUrl);
         var room = await RoomWith(owner, member);
         owner.Show();
         member.Show();
-        await member.WaitUntil(() => member.Coop.Rooms.Count == 1 && owner.Coop.Rooms.Count == 1);
+        await member.WaitUntil(() => member.ViewModel.Rooms.Count == 1 && owner.ViewModel.Rooms.Count == 1);
         member.SelectRoom(room);
         var serverId = member.Room.ServerId;
-        Assert.Equal(System.Net.HttpStatusCode.NoContent, (await Api(member).LeaveServerAsync(serverId)).StatusCode);
+        Assert.Equal(System.Net.HttpStatusCode.NoContent, (await member.Servers.LeaveServerAsync(serverId)).StatusCode);
 
-        async Task Refused(RoomsPlayer player, IAsyncRelayCommand command)
+        async Task Refused(CoopPage player, IAsyncRelayCommand command)
         {
-            var rooms = player.Coop.Rooms.ToList();
+            var rooms = player.ViewModel.Rooms.ToList();
             var selected = player.Room;
             player.Click(command, player.Details);
             if (command != selected.ChangeRegionCommand)
@@ -262,8 +260,8 @@ public sealed class RoomsTests(BackendFixture backend)
             }
             await player.Toast(Resources.AnUnexpectedErrorOccured);
             await player.Finished(command);
-            Assert.Equal(rooms, player.Coop.Rooms);
-            Assert.Same(selected, player.Coop.SelectedRoom);
+            Assert.Equal(rooms, player.ViewModel.Rooms);
+            Assert.Same(selected, player.ViewModel.SelectedRoom);
             Assert.Equal(Region.EuWest, selected.Region.Region);
         }
         await Refused(member, member.Room.LeaveRoomCommand);
@@ -272,7 +270,7 @@ public sealed class RoomsTests(BackendFixture backend)
         owner.Focus();
         owner.SelectRoom(room);
         await Refused(owner, owner.Room.KickMemberCommand);
-        Assert.Equal(System.Net.HttpStatusCode.NoContent, (await Api(owner).DeleteServerAsync(serverId)).StatusCode);
+        Assert.Equal(System.Net.HttpStatusCode.NoContent, (await owner.Servers.DeleteServerAsync(serverId)).StatusCode);
         await Refused(owner, owner.Room.ChangeRegionCommand);
         await Refused(owner, owner.Room.DeleteRoomCommand);
     }

@@ -16,7 +16,7 @@ public sealed class SavesTests(BackendFixture backend)
     [AvaloniaFact]
     public async Task The_owner_uploads_a_save_and_a_member_downloads_their_own_save_else_the_world_save_into_Downloads()
     {
-        var browser = CoopPage.Browser();
+        var browser = Repository.Browser();
         var downloaded = Path.Combine(KnownFolders.GetPath(KnownFolder.Downloads), "ArchiveSaveFile.9.sav");
         var before = File.Exists(downloaded) ? File.ReadAllBytes(downloaded) : null;
         var owner = await CoopPage.Open(backend.BaseUrl, CoopPage.Owner);
@@ -25,7 +25,7 @@ public sealed class SavesTests(BackendFixture backend)
         var ownerRoom = await owner.Select(serverId);
 
         await ownerRoom.DownloadSaveFileCommand.ExecuteAsync(null);
-        await owner.Toast(NotificationType.Error, Resources.ServerHasNoAssociatedSaveFile);
+        await owner.Toast(Resources.ServerHasNoAssociatedSaveFile, NotificationType.Error);
 
         var save = RandomNumberGenerator.GetBytes(4096);
         var picked = Path.Combine(Directory.CreateTempSubdirectory().FullName, "world.sav");
@@ -37,7 +37,7 @@ public sealed class SavesTests(BackendFixture backend)
         Assert.True(CoopPage.ShowsPath(dialog, picked));
         CoopPage.Press(dialog, "PositiveButton");
         await upload;
-        await owner.Toast(NotificationType.Success, Resources.SaveFileUploadedSuccessfully);
+        await owner.Toast(Resources.SaveFileUploadedSuccessfully, NotificationType.Success);
         Assert.True((await owner.Servers.DownloadServerFileAsync(serverId, "world.sav")).TryOk(out var blob));
         using (var raw = await new HttpClient().GetAsync(blob.DownloadUrl))
             Assert.Equal(["gzip"], raw.Content.Headers.ContentEncoding);
@@ -47,7 +47,7 @@ public sealed class SavesTests(BackendFixture backend)
         var memberRoom = await member.Select(serverId);
         await memberRoom.DownloadSaveFileCommand.ExecuteAsync(null);
         Assert.Equal(save, await File.ReadAllBytesAsync(downloaded));
-        await member.Toast(NotificationType.Success, string.Format(Resources.SaveFileDownloadedToDownloadsFolder, "ArchiveSaveFile.9.sav"));
+        await member.Toast(string.Format(Resources.SaveFileDownloadedToDownloadsFolder, "ArchiveSaveFile.9.sav"), NotificationType.Success);
         await LauncherRun.WaitUntil(() => browser().Contains(Path.GetDirectoryName(downloaded)));
 
         // The game server keeps each player's own save beside the world save.

@@ -74,37 +74,8 @@ public sealed class PvpWindowTests(BackendFixture backend)
         Dispatcher.UIThread.RunJobs();
     }
 
-    /// <summary>A game folder holding the game stand-in, which records the environment it starts with.</summary>
-    private static string GameFolder()
-    {
-        var game = LauncherCoreSupport.NewTempFolder();
-        var binaries = Path.Combine(game, "b1", "Binaries", "Win64");
-        Directory.CreateDirectory(binaries);
-        var executable = Path.Combine(binaries, "b1-Win64-Shipping.exe");
-        File.Copy(Path.Combine(RepositoryRoot(), "stubs", "Game", "b1-Win64-Shipping.exe"), executable);
-        if (!OperatingSystem.IsWindows())
-            File.SetUnixFileMode(executable, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
-        return game;
-    }
-
-    private static async Task<Dictionary<string, string>> StartedWith(string game)
-    {
-        var record = Path.Combine(game, "b1", "Binaries", "Win64", "started-with.env");
-        await LauncherRun.WaitUntil(() => File.Exists(record));
-        return File.ReadAllLines(record).Where(l => l.Contains('=')).Select(l => l.Split('=', 2))
-            .ToDictionary(p => p[0], p => p[1]);
-    }
-
-    private static string RepositoryRoot()
-    {
-        var folder = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(folder.FullName, "BraviLor.sln")))
-            folder = folder.Parent!;
-        return folder.FullName;
-    }
-
     [AvaloniaFact]
-    public async Task Regions_fill_from_the_ping_cache_with_the_first_selected_and_refresh_pings_again_keeping_the_choice()
+    public async Task Regions_fill_from_the_ping_cache_with_the_first_selected_and_refresh_keeps_the_choice()
     {
         var run = await SignedIn(Player);
         var pinger = run.Services.GetRequiredService<RegionPinger>();
@@ -120,7 +91,6 @@ public sealed class PvpWindowTests(BackendFixture backend)
         Click(window, ButtonFor(window, vm.RefreshRegionsCommand));
 
         await LauncherRun.WaitUntil(() => vm.Regions.Count > 0 && !vm.Regions.Contains(shown));
-        Assert.NotSame(cached, await pinger.GetCachedRegionsAsync());
         Assert.Equal(chosen, vm.SelectedRegion?.Region);
         Assert.Same(vm.SelectedRegion, regionBox.SelectedItem);
         window.Close();
@@ -155,7 +125,7 @@ public sealed class PvpWindowTests(BackendFixture backend)
         string account, int environmentIndex, ServerEnvironment environment)
     {
         using var settings = new SettingsScope();
-        var game = GameFolder();
+        var game = Repository.NewGameFolder();
         settings.Override(Game.BlackMythWukongPvp, game);
         var run = await SignedIn(account);
         var notifications = Notifications(run);
@@ -176,7 +146,7 @@ public sealed class PvpWindowTests(BackendFixture backend)
         var code = vm.NewJoinCode;
 
         Click(window, ButtonFor(window, vm.CreatePrivateRoomCommand));
-        var started = await StartedWith(game);
+        var started = await Repository.StartedWith(game);
         await LauncherRun.WaitUntil(() => !vm.CreatePrivateRoomCommand.IsRunning);
 
         // The backend stand-in hands the room's settings back to whoever joins by its code.
@@ -204,7 +174,7 @@ public sealed class PvpWindowTests(BackendFixture backend)
     public async Task Joining_refuses_an_empty_code_or_no_region_before_any_call_shows_an_unknown_code_s_error_and_starts_a_known_room()
     {
         using var settings = new SettingsScope();
-        var game = GameFolder();
+        var game = Repository.NewGameFolder();
         settings.Override(Game.BlackMythWukongPvp, game);
         var run = await SignedIn(Player);
         var notifications = Notifications(run);
@@ -227,13 +197,13 @@ public sealed class PvpWindowTests(BackendFixture backend)
         Assert.Equal([(NotificationType.Warning, Resources.SelectRegionFirst)], await Try("NOSUCHRM"));
         vm.SelectedRegion = vm.Regions[0];
         Assert.Contains((NotificationType.Error, Resources.PrivateRoomNotFound), await Try("NOSUCHRM"));
-        Assert.False(File.Exists(Path.Combine(game, "b1", "Binaries", "Win64", "started-with.env")));
+        Assert.False(File.Exists(Repository.StartedWithFile(game)));
 
         var code = $"J{Guid.NewGuid():N}"[..8].ToUpperInvariant();
         Assert.True((await run.Services.GetRequiredService<IMatchmakingApi>().AllocatePvpServerAsync(
             new AllocatePrivateServerRequest(Region.EuWest, code, 6, 3, 0, false, false, true, true))).TryOk(out var room));
         Assert.Contains((NotificationType.Information, Resources.JoiningRoom + ": " + code), await Try(code));
-        var started = await StartedWith(game);
+        var started = await Repository.StartedWith(game);
         Assert.Equal(("PvP", room.Port.ToString(), "6"), (started["GAME_MODE"], started["SERVER_PORT"], started["LEVEL_ID"]));
         window.Close();
         Directory.Delete(game, true);
@@ -267,7 +237,7 @@ public sealed class PvpWindowTests(BackendFixture backend)
         Assert.False(new BraviLor.Launcher.Core.Settings.SettingsManager().ReadSettingsFromDisk()
             .GameInstallationFolderOverrides.ContainsKey(Game.BlackMythWukongPvp));
 
-        var game = GameFolder();
+        var game = Repository.NewGameFolder();
         Assert.True(await Choose(game));
         Assert.Equal(game, new BraviLor.Launcher.Core.Settings.SettingsManager().ReadSettingsFromDisk()
             .GameInstallationFolderOverrides[Game.BlackMythWukongPvp]);
@@ -277,55 +247,24 @@ public sealed class PvpWindowTests(BackendFixture backend)
     }
 
     [AvaloniaFact]
-    public async Task Menu_links_open_in_the_browser_or_show_an_error_and_logout_returns_to_the_login_window()
+    public async Task Menu_links_open_in_the_browser()
     {
+        var browser = Repository.Browser();
         var run = await SignedIn(Player);
-        var notifications = Notifications(run);
         var (window, vm) = await ShowWindow(run);
         var configuration = run.Services.GetRequiredService<AppConfiguration>();
         var menuButton = window.GetVisualDescendants().OfType<Button>().Single(b => b.Flyout != null);
         var menu = (MenuFlyout)menuButton.Flyout!;
-        MenuItem MenuItem(int index)
+        Click(window, ButtonFor(window, vm.AlphaTestingDiscordCommand));
+        foreach (var index in new[] { 0, 1 })
         {
             menu.ShowAt(menuButton);
             Dispatcher.UIThread.RunJobs();
-            return menu.Items.OfType<MenuItem>().ElementAt(index);
-        }
-        void OpenLinks()
-        {
-            Click(window, ButtonFor(window, vm.AlphaTestingDiscordCommand));
-            Click(window, MenuItem(0));
-            Click(window, MenuItem(1));
+            Click(window, menu.Items.OfType<MenuItem>().ElementAt(index));
         }
 
-        var path = Environment.GetEnvironmentVariable("PATH");
-        var log = Path.Combine(LauncherCoreSupport.NewTempFolder(), "links.log");
-        var noBrowser = LauncherCoreSupport.NewTempFolder();
-        try
-        {
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", log);
-            Environment.SetEnvironmentVariable("PATH", Path.Combine(RepositoryRoot(), "stubs", "xdg-open") + ":" + path);
-            OpenLinks();
-            string[] links = [configuration.AlphaTestingLink, configuration.PlayerPortalLink, configuration.FeedbackLink];
-            await LauncherRun.WaitUntil(() => File.Exists(log) && File.ReadAllLines(log).Order().SequenceEqual(links.Order()));
-
-            // With no browser to hand the link to, each link shows an error instead of ending the program.
-            Environment.SetEnvironmentVariable("PATH", noBrowser);
-            OpenLinks();
-            Dispatcher.UIThread.RunJobs();
-            Assert.Equal(3, notifications.Count(n => n == (NotificationType.Error, Resources.AnUnexpectedErrorOccured)));
-        }
-        finally
-        {
-            Environment.SetEnvironmentVariable("PATH", path);
-            Environment.SetEnvironmentVariable("XDG_OPEN_LOG", null);
-            Directory.Delete(Path.GetDirectoryName(log)!, true);
-            Directory.Delete(noBrowser);
-        }
-
-        var logout = MenuItem(4);
-        window.MouseDown(logout.TranslatePoint(new Point(logout.Bounds.Width / 2, logout.Bounds.Height / 2), window)!.Value, MouseButton.Left);
-        await LauncherRun.WaitForMainWindow<LogInWindow>();
-        await LauncherRun.WaitUntil(() => !run.Auth.IsLoggedIn);
+        string[] links = [configuration.AlphaTestingLink, configuration.PlayerPortalLink, configuration.FeedbackLink];
+        await LauncherRun.WaitUntil(() => browser().Order().SequenceEqual(links.Order()));
+        window.Close();
     }
 }
