@@ -25,7 +25,7 @@ export PATH="$here/xdg-open:$PATH"
 export BRAVILOR_MasterServerUrl="http://127.0.0.1:$port"
 launcher=(dotnet "$root/004_BraviLorLauncher/bin/Debug/net10.0/BraviLor.Launcher.dll" "$@")
 if [ -z "${DISPLAY:-}" ]; then
-    command -v xvfb-run >/dev/null || apt-get install -y -qq xvfb >/dev/null
+    command -v xvfb-run >/dev/null || { apt-get update -qq && apt-get install -y -qq xvfb >/dev/null; }
     xvfb-run -a "${launcher[@]}"
 else
     "${launcher[@]}"

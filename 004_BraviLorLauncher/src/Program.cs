@@ -81,7 +81,7 @@ internal static class Program
             // registration failure is logged and startup continues.
             if (!Velopack.Locators.VelopackLocator.Current.IsPortable)
             {
-                var updateExePath = Velopack.Locators.VelopackLocator.Current.UpdateExePath;
+                var updateExePath = Velopack.Locators.VelopackLocator.Current.Process.GetCurrentProcessPath();
                 try
                 {
                     ProtocolRegistrar.RegisterProtocol("bravilor", updateExePath);

@@ -3,6 +3,7 @@
 using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Controls.ApplicationLifetimes;
+using Avalonia.Threading;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
 
@@ -18,8 +19,9 @@ public static class AvaloniauiDesktopHostingExtensions
 
     /// <summary>
     /// Starts the host, runs the registered app with a classic desktop lifetime on the calling
-    /// thread until its last window closes, then stops the host. All of it happens before this
-    /// returns (the launcher discards the task), so the returned task is already complete.
+    /// thread until its last window closes or the host is told to stop (Ctrl+C, SIGTERM), then stops
+    /// the host. All of it happens before this returns (the launcher discards the task), so the
+    /// returned task is already complete.
     /// </summary>
     public static Task RunAvaloniaAppAsync(this IHost host)
     {
@@ -33,6 +35,8 @@ public static class AvaloniauiDesktopHostingExtensions
                 ShutdownMode = ShutdownMode.OnLastWindowClose
             };
             host.Services.GetRequiredService<AppBuilder>().SetupWithLifetime(lifetime);
+            using var stopping = host.Services.GetRequiredService<IHostApplicationLifetime>().ApplicationStopping
+                .Register(() => Dispatcher.UIThread.Post(() => lifetime.Shutdown()));
             lifetime.Start(args);
         }
         finally

@@ -15,7 +15,7 @@ public static class StorageHelper
     public static string GetPersistentStoragePath()
     {
         var path = Path.Combine(
-            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData),
+            Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData, Environment.SpecialFolderOption.Create),
             "BraviLor.Launcher");
 
         if (!Directory.Exists(path)) Directory.CreateDirectory(path);

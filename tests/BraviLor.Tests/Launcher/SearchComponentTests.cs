@@ -1,4 +1,5 @@
 using Avalonia.Headless.XUnit;
+using Avalonia.Threading;
 using BraviLor.Core.Types;
 using BraviLor.Launcher.ViewModels.Helpers;
 
@@ -14,12 +15,14 @@ public class SearchComponentTests
         var all = Enumerable.Range(1, 45).ToList();
         SearchFunc<int, string> search = (_, _, _, skip, take, _, _) =>
             Task.FromResult(new PagedQueryResult<int>(all.Skip(skip).Take(take).ToList(), all.Count));
-        using var component = new SearchComponent<int, string>([new SortOption<string>("Name", "name", false)], search);
+        // Built in a dispatcher job, as a screen builds its view model on the UI thread.
+        using var component = await Dispatcher.UIThread.InvokeAsync(() =>
+            new SearchComponent<int, string>([new SortOption<string>("Name", "name", false)], search));
         ICollection<int> shown = [];
         component.OnResultsChanged += page => shown = page;
 
         await component.Refresh();
-        Assert.Equal(all.Take(20), shown);
+        await LauncherRun.WaitUntil(() => shown.SequenceEqual(all.Take(20)));
 
         component.Page = 3;
         await LauncherRun.WaitUntil(() => shown.SequenceEqual(all.Skip(40)));

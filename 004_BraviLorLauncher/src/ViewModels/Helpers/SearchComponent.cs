@@ -44,12 +44,11 @@ public partial class SearchComponent<T, TSort> : ViewModelBase, IDisposable
     /// </summary>
     public SearchComponent(ICollection<SortOption<TSort>> opts, SearchFunc<T, TSort> search)
     {
+        _throttledRefresh = ThrottleDebounce.Throttler.Throttle(OnNewResults, TimeSpan.FromSeconds(1));
         _search = search;
         SortByOptions = opts;
         SortBy = SortByOptions.First();
         ItemsPerPage = ItemsPerPageOptions.First();
-        
-        _throttledRefresh = ThrottleDebounce.Throttler.Throttle(OnNewResults, TimeSpan.FromSeconds(1));
     }
 
     public void SetTags(IEnumerable<string> tags)

@@ -19,7 +19,7 @@ public sealed partial class UploadSaveFileDialog : TwofoldDialog
 {
     public UploadSaveFileDialog()
     {
-        // Assigned before InitializeComponent, so the bindings to SelectedFile and FileSelected
+        // Assigned before InitializeComponent, so the bindings to DisplayedPath and FileSelected
         // find the view model when the controls are built.
         DataContext = App.Services.GetRequiredService<UploadSaveFileDialogViewModel>();
         InitializeComponent();
