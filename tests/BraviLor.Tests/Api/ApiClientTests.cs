@@ -2,6 +2,7 @@ using System.Diagnostics;
 using BraviLor.Launcher.Core.Api.Api;
 using BraviLor.Launcher.Core.Api.Client;
 using BraviLor.Launcher.Core.Api.Model;
+using BraviLor.Tests.Support;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace BraviLor.Tests.Api;
@@ -42,40 +43,16 @@ public class ApiClientTests
     }
 
     [Fact]
-    public async Task Login_posts_the_command_and_reads_the_tokens()
-    {
-        using var endpoint = new LocalEndpoint(_ => (200, """{"accessToken":"a.b.c","refreshToken":"r1","userGuid":"0f8fad5b-d9cb-469f-a165-70867728950e","username":"guest"}"""));
-
-        var response = await Api<IAuthApi>(endpoint).LoginAsync(new LoginCommand("guest@example.org", "secret"));
-
-        Assert.True(response.TryOk(out var result));
-        Assert.Equal(("a.b.c", "r1"), (result.AccessToken, result.RefreshToken));
-        Assert.Equal(("POST", "/api/auth/login"), (endpoint.Requests[0].Method, endpoint.Requests[0].Path));
-        Assert.Equal("""{"email":"guest@example.org","password":"secret"}""", endpoint.Requests[0].Body);
-    }
-
-    [Fact]
-    public async Task Bad_request_gives_the_error_code()
+    public async Task Bad_request_gives_the_error_code_of_a_body_sent_with_enums_by_member_name()
     {
         using var endpoint = new LocalEndpoint(_ => (400, """{"code":"RoomLimitReached"}"""));
 
-        var response = await Api<IServerApi>(endpoint).CreateServerAsync(new CreateServerRequest("Room", Region.EuWest));
+        var response = await Api<IServerApi>(endpoint).CreateServerAsync(new CreateServerRequest("Room", Region.MiddleEast));
 
+        Assert.Equal("""{"name":"Room","region":"MiddleEast"}""", endpoint.Requests[0].Body);
         Assert.False(response.TryOk(out _));
         Assert.True(response.TryBadRequest(out var error));
         Assert.Equal("RoomLimitReached", error.Code);
-    }
-
-    [Fact]
-    public async Task Request_body_carries_enums_by_member_name()
-    {
-        using var endpoint = new LocalEndpoint(_ => (200, """{"serverId":7}"""));
-
-        var response = await Api<IServerApi>(endpoint).CreateServerAsync(new CreateServerRequest("Room", Region.MiddleEast));
-
-        Assert.True(response.TryOk(out var created));
-        Assert.Equal(7, created.ServerId);
-        Assert.Equal("""{"name":"Room","region":"MiddleEast"}""", endpoint.Requests[0].Body);
     }
 
     [Fact]

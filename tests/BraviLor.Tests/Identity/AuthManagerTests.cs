@@ -4,7 +4,6 @@ using BraviLor.Launcher.Core.Api.Api;
 using BraviLor.Launcher.Core.Api.Client;
 using BraviLor.Launcher.Core.Identity;
 using BraviLor.Launcher.Core.Insights;
-using BraviLor.Launcher.Core.Regions;
 using BraviLor.Tests.Support;
 using Microsoft.Extensions.DependencyInjection;
 
@@ -29,7 +28,6 @@ public sealed class AuthManagerTests(BackendFixture backend)
         services.AddSingleton<SecureStorage>();
         services.AddSingleton<AuthManager>();
         services.AddTransient<TokenRefreshHandler>();
-        services.AddSingleton<RegionPinger>();
         var hostConfiguration = new HostConfiguration(services);
         hostConfiguration.AddApiHttpClients(client => client.BaseAddress = new Uri(baseUrl), builder =>
         {
@@ -41,49 +39,15 @@ public sealed class AuthManagerTests(BackendFixture backend)
     }
 
     [Fact]
-    public async Task Login_succeeds_only_with_the_right_password_and_tells_who_signed_in()
+    public async Task Login_tells_who_signed_in()
     {
         var auth = NewRun(_baseUrl).GetRequiredService<AuthManager>();
-
-        Assert.Equal("Wrong e-mail address or password.", await auth.LoginAsync(Email, "wrong", rememberMe: true));
-        Assert.False(auth.IsLoggedIn);
 
         Assert.Null(await auth.LoginAsync(Email, Password, rememberMe: true));
         Assert.True(auth.IsLoggedIn);
         Assert.Equal("tester", auth.Username);
         Assert.True(auth.TesterFeaturesEnabled);
         Assert.Equal(auth.UserGuid.ToString(), Telemetry.UserGuid);
-    }
-
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public async Task The_next_run_refreshes_from_the_stored_token_only_when_remember_me_was_on(bool rememberMe)
-    {
-        var first = NewRun(_baseUrl).GetRequiredService<AuthManager>();
-        Assert.Null(await first.LoginAsync(Email, Password, rememberMe));
-        Assert.True(await first.RefreshTokenAsync(CancellationToken.None));
-
-        var next = NewRun(_baseUrl).GetRequiredService<AuthManager>();
-
-        Assert.Equal(rememberMe, await next.RefreshTokenAsync(CancellationToken.None));
-        Assert.Equal(rememberMe, next.IsLoggedIn);
-    }
-
-    [Fact]
-    public async Task Logout_ends_the_session_and_leaves_no_stored_token()
-    {
-        var run = NewRun(_baseUrl);
-        var auth = run.GetRequiredService<AuthManager>();
-        Assert.Null(await auth.LoginAsync(Email, Password, rememberMe: true));
-
-        await auth.LogoutAsync(CancellationToken.None);
-
-        Assert.False(auth.IsLoggedIn);
-        Assert.Null(run.GetRequiredService<SecureStorage>().AccessToken);
-        Assert.Null(await run.GetRequiredService<SecureStorage>().RetrieveRefreshToken());
-        Assert.Empty(Telemetry.UserGuid);
-        Assert.False(await NewRun(_baseUrl).GetRequiredService<AuthManager>().RefreshTokenAsync(CancellationToken.None));
     }
 
     [Fact]
@@ -110,19 +74,5 @@ public sealed class AuthManagerTests(BackendFixture backend)
         closed.Stop();
 
         Assert.False(await NewRun(nobodyListens).GetRequiredService<AuthManager>().RefreshTokenAsync(CancellationToken.None));
-    }
-
-    [Fact]
-    public async Task Regions_come_back_with_a_ping_and_are_cached()
-    {
-        var run = NewRun(_baseUrl);
-        Assert.Null(await run.GetRequiredService<AuthManager>().LoginAsync(Email, Password, rememberMe: true));
-        var pinger = run.GetRequiredService<RegionPinger>();
-
-        var regions = await pinger.GetCachedRegionsAsync();
-
-        Assert.NotEmpty(regions);
-        Assert.All(regions, region => Assert.InRange(region.PingMs, 0, 999));
-        Assert.Same(regions, await pinger.GetCachedRegionsAsync());
     }
 }

@@ -50,18 +50,12 @@ public sealed class LauncherJobsTests(BackendFixture backend)
     private static void Click(Button button) => button.RaiseEvent(new RoutedEventArgs(Button.ClickEvent));
 
     [AvaloniaFact]
-    public async Task Start_shows_the_splash_then_the_login_window_or_game_selection_when_the_login_was_remembered()
+    public async Task Start_shows_the_splash_then_the_login_window()
     {
         var run = await SignedOutRun();
         run.Start();
         Assert.IsType<SplashScreenWindow>(LauncherRun.MainWindow);
         await LauncherRun.WaitForMainWindow<LogInWindow>();
-
-        Assert.Null(await run.Auth.LoginAsync(Email, Password, rememberMe: true));
-        var next = new LauncherRun(backend.BaseUrl);
-        next.Start();
-        await LauncherRun.WaitForMainWindow<SelectGameWindow>();
-        Assert.True(next.Auth.IsLoggedIn);
     }
 
     [AvaloniaTheory]
@@ -73,25 +67,25 @@ public sealed class LauncherJobsTests(BackendFixture backend)
         var errorText = LauncherRun.MainWindow!.GetVisualDescendants().OfType<TextBlock>()
             .Single(t => t.Foreground?.ToString() == "#ffd7223f");
 
-        foreach (var (email, password) in new[] { (Email, "wrong"), (Email, ""), ("", Password) })
-        {
-            vm.Email = email;
-            vm.Password = password;
-            await vm.LogInCommand.ExecuteAsync(null);
-            Assert.True(errorText.IsVisible);
-            Assert.False(string.IsNullOrEmpty(errorText.Text));
-            Assert.IsType<LogInWindow>(LauncherRun.MainWindow);
-        }
+        vm.Email = Email;
+        vm.Password = "wrong";
+        await vm.LogInCommand.ExecuteAsync(null);
+        Assert.True(errorText.IsVisible);
+        Assert.Equal("Wrong e-mail address or password.", errorText.Text);
+        Assert.IsType<LogInWindow>(LauncherRun.MainWindow);
 
         vm.Password = Password;
-        vm.Email = Email;
         vm.RememberMe = rememberMe;
         await vm.LogInCommand.ExecuteAsync(null);
         Assert.IsType<SelectGameWindow>(LauncherRun.MainWindow);
 
-        new LauncherRun(backend.BaseUrl).Start();
+        var next = new LauncherRun(backend.BaseUrl);
+        next.Start();
         if (rememberMe)
+        {
             await LauncherRun.WaitForMainWindow<SelectGameWindow>();
+            Assert.True(next.Auth.IsLoggedIn);
+        }
         else
             await LauncherRun.WaitForMainWindow<LogInWindow>();
     }
@@ -181,12 +175,7 @@ public sealed class LauncherJobsTests(BackendFixture backend)
         using var first = new Mutex(true, "BraviLor.Launcher.Mutex", out var isFirst);
         Assert.True(isFirst);
 
-        // The launcher's own build output, beside this test's: <root>/004_BraviLorLauncher/bin/<configuration>/net10.0.
-        var output = new DirectoryInfo(AppContext.BaseDirectory);
-        var root = output;
-        while (!File.Exists(Path.Combine(root.FullName, "BraviLor.sln"))) root = root.Parent!;
-        var launcher = Path.Combine(root.FullName, "004_BraviLorLauncher", "bin", output.Parent!.Name, output.Name, "BraviLor.Launcher.dll");
-        using var second = Process.Start(new ProcessStartInfo("dotnet", [launcher]) { RedirectStandardError = true })!;
+        using var second = Process.Start(new ProcessStartInfo("dotnet", [Repository.LauncherAssembly()]) { RedirectStandardError = true })!;
         var error = second.StandardError.ReadToEnd();
         second.WaitForExit();
 

@@ -1,6 +1,4 @@
 using System.IO.Abstractions;
-using System.Net;
-using System.Net.Sockets;
 using BraviLor.Launcher.Core.Common;
 using BraviLor.Launcher.Core.Common.HostingPlatforms;
 using BraviLor.Launcher.Core.Games;
@@ -81,44 +79,4 @@ internal sealed class WorkingFolder : IDisposable
         Directory.SetCurrentDirectory(_previous);
         Directory.Delete(Root, true);
     }
-}
-
-/// <summary>A loopback HTTP server answering fixed paths with a status and body.</summary>
-internal sealed class FileServer : IDisposable
-{
-    private readonly HttpListener _listener = new();
-    private readonly Dictionary<string, (int Status, byte[] Body)> _routes = new();
-    public Uri BaseAddress { get; }
-
-    public FileServer()
-    {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        BaseAddress = new Uri($"http://127.0.0.1:{port}/");
-        _listener.Prefixes.Add(BaseAddress.ToString());
-        _listener.Start();
-        _ = Task.Run(ServeAsync);
-    }
-
-    public void Answer(string path, int status, byte[] body) => _routes[path] = (status, body);
-
-    private async Task ServeAsync()
-    {
-        while (_listener.IsListening)
-        {
-            HttpListenerContext context;
-            try { context = await _listener.GetContextAsync(); }
-            catch (Exception) { return; }
-
-            var (status, body) = _routes.GetValueOrDefault(context.Request.Url!.AbsolutePath, (404, []));
-            context.Response.StatusCode = status;
-            context.Response.ContentLength64 = body.Length;
-            await context.Response.OutputStream.WriteAsync(body);
-            context.Response.Close();
-        }
-    }
-
-    public void Dispose() => _listener.Close();
 }

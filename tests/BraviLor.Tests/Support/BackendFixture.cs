@@ -22,7 +22,7 @@ public sealed class BackendFixture : IAsyncLifetime
 
     public async Task InitializeAsync()
     {
-        var azurite = Path.Combine(RepositoryRoot(), "stubs", "azurite", "node_modules", ".bin", "azurite-blob");
+        var azurite = Path.Combine(Repository.Root(), "stubs", "azurite", "node_modules", ".bin", "azurite-blob");
         if (!File.Exists(azurite))
             throw new InvalidOperationException($"Azurite is not installed: run 'npm ci' in {Path.GetDirectoryName(Path.GetDirectoryName(Path.GetDirectoryName(azurite)))}.");
 
@@ -58,14 +58,6 @@ public sealed class BackendFixture : IAsyncLifetime
             await _azurite.WaitForExitAsync();
             _azurite.Dispose();
         }
-    }
-
-    private static string RepositoryRoot()
-    {
-        var folder = new DirectoryInfo(AppContext.BaseDirectory);
-        while (folder != null && !File.Exists(Path.Combine(folder.FullName, "BraviLor.sln")))
-            folder = folder.Parent;
-        return folder?.FullName ?? throw new InvalidOperationException("BraviLor.sln not found above " + AppContext.BaseDirectory);
     }
 
     private static int FreePort()

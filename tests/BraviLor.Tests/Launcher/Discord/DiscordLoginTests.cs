@@ -21,11 +21,7 @@ public sealed class DiscordLoginTests(BackendFixture backend)
     [AvaloniaFact]
     public async Task The_forwarded_link_signs_the_waiting_window_in_and_a_code_never_issued_shows_the_error()
     {
-        var root = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!File.Exists(Path.Combine(root.FullName, "BraviLor.sln"))) root = root.Parent!;
-        var browserLog = Path.Combine(Path.GetTempPath(), $"xdg-open-{Guid.NewGuid():N}.log");
-        Environment.SetEnvironmentVariable("XDG_OPEN_LOG", browserLog);
-        Environment.SetEnvironmentVariable("PATH", Path.Combine(root.FullName, "stubs", "xdg-open") + ":" + Environment.GetEnvironmentVariable("PATH"));
+        var browserLinks = Repository.Browser();
 
         var run = new LauncherRun(backend.BaseUrl);
         await run.Auth.LogoutAsync();
@@ -36,16 +32,14 @@ public sealed class DiscordLoginTests(BackendFixture backend)
         async Task<string> ClickAndFollowTheBrowserLink(int clicks)
         {
             button.Command!.Execute(null);
-            await LauncherRun.WaitUntil(() => File.Exists(browserLog) && File.ReadAllLines(browserLog).Length == clicks);
+            await LauncherRun.WaitUntil(() => browserLinks().Length == clicks);
             Assert.True(vm.IsLoading);
             using var browser = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
-            var page = await browser.GetAsync(File.ReadAllLines(browserLog)[^1]);
+            var page = await browser.GetAsync(browserLinks()[^1]);
             return page.Headers.Location!.OriginalString;
         }
 
-        // The launcher's own build output, beside this test's: <root>/004_BraviLorLauncher/bin/<configuration>/net10.0.
-        var output = new DirectoryInfo(AppContext.BaseDirectory);
-        var launcher = Path.Combine(root.FullName, "004_BraviLorLauncher", "bin", output.Parent!.Name, output.Name, "BraviLor.Launcher.dll");
+        var launcher = Repository.LauncherAssembly();
         async Task StartSecondLauncher(string link)
         {
             using var second = Process.Start(new ProcessStartInfo("dotnet", [launcher, link]) { RedirectStandardError = true })!;
@@ -66,6 +60,5 @@ public sealed class DiscordLoginTests(BackendFixture backend)
         await StartSecondLauncher(await ClickAndFollowTheBrowserLink(2));
         await LauncherRun.WaitForMainWindow<SelectGameWindow>();
         Assert.True(run.Auth.IsLoggedIn);
-        File.Delete(browserLog);
     }
 }

@@ -2,10 +2,10 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 
-namespace BraviLor.Tests.Api;
+namespace BraviLor.Tests.Support;
 
 /// <summary>
-/// A loopback HTTP endpoint for the API tests: answers each request with what the test's handler
+/// A loopback HTTP endpoint for the tests: answers each request with what the test's handler
 /// returns and keeps the requests it saw (method, path, Authorization header, body).
 /// </summary>
 public sealed class LocalEndpoint : IDisposable
