@@ -26,7 +26,8 @@ public class SearchComponentTests
 
         component.Page = 3;
         await LauncherRun.WaitUntil(() => shown.SequenceEqual(all.Skip(40)));
-        await LauncherRun.WaitUntil(() => component.PagingButtons.Count == 3);
-        Assert.Equal(3, component.PagingButtons.Single(b => b.IsSelected).PageNumber);
+        // Earlier searches' rebuilds may still be shown until this search's one has run.
+        await LauncherRun.WaitUntil(() => component.PagingButtons.Count == 3
+            && component.PagingButtons.Single(b => b.IsSelected).PageNumber == 3);
     }
 }
