@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Sockets;
 using BraviLor.Launcher.Core.Api.Api;
 using BraviLor.Launcher.Core.Api.Client;
 using BraviLor.Launcher.Core.Identity;
@@ -68,10 +66,7 @@ public sealed class AuthManagerTests(BackendFixture backend)
     public async Task Refresh_returns_false_when_the_backend_cannot_be_reached()
     {
         Assert.Null(await NewRun(_baseUrl).GetRequiredService<AuthManager>().LoginAsync(Email, Password, rememberMe: true));
-        var closed = new TcpListener(IPAddress.Loopback, 0);
-        closed.Start();
-        var nobodyListens = $"http://127.0.0.1:{((IPEndPoint)closed.LocalEndpoint).Port}";
-        closed.Stop();
+        var nobodyListens = $"http://127.0.0.1:{BackendFixture.FreePort()}";
 
         Assert.False(await NewRun(nobodyListens).GetRequiredService<AuthManager>().RefreshTokenAsync(CancellationToken.None));
     }

@@ -60,7 +60,8 @@ public sealed class BackendFixture : IAsyncLifetime
         }
     }
 
-    private static int FreePort()
+    /// <summary>A loopback port that nobody listens on at the moment.</summary>
+    internal static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();

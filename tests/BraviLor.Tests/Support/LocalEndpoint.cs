@@ -1,5 +1,4 @@
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 
 namespace BraviLor.Tests.Support;
@@ -21,11 +20,7 @@ public sealed class LocalEndpoint : IDisposable
     public LocalEndpoint(Func<Seen, (int Status, string? Body)> handler)
     {
         _handler = handler;
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        var port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        BaseAddress = new Uri($"http://127.0.0.1:{port}/");
+        BaseAddress = new Uri($"http://127.0.0.1:{BackendFixture.FreePort()}/");
         _listener.Prefixes.Add(BaseAddress.ToString());
         _listener.Start();
         _ = Task.Run(ServeAsync);
