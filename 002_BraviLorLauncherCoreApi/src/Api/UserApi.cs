@@ -750,21 +750,19 @@ namespace BraviLor.Launcher.Core.Api.Api
                     uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
                     uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/api/user/update" : HttpClient.BaseAddress.AbsolutePath + "/api/user/update";
-                    MultipartContent multipartContentLocalVar = new MultipartContent();
+                    MultipartFormDataContent multipartContentLocalVar = new MultipartFormDataContent();
                     httpRequestMessageLocalVar.Content = (MultipartContent)multipartContentLocalVar;
-                    List<KeyValuePair<string, string>>? formParams = new List<KeyValuePair<string, string>>();
                     if (username.IsSet)
                     {
-                        formParams.Add(new KeyValuePair<string, string>("username", ClientUtils.ParameterToString(username.Value, "o")));
+                        multipartContentLocalVar.Add(new StringContent(ClientUtils.ParameterToString(username.Value, "o")), "username");
                     }
                     if (bio.IsSet)
                     {
-                        formParams.Add(new KeyValuePair<string, string>("bio", ClientUtils.ParameterToString(bio.Value, "o")));
+                        multipartContentLocalVar.Add(new StringContent(ClientUtils.ParameterToString(bio.Value, "o")), "bio");
                     }
-                    multipartContentLocalVar.Add(new FormUrlEncodedContent((IEnumerable<KeyValuePair<string?, string?>>)formParams));
                     if (avatar.IsSet)
                     {
-                        multipartContentLocalVar.Add(new StreamContent(avatar.Value));
+                        multipartContentLocalVar.Add(new StreamContent(avatar.Value), "avatar", "avatar");
                     }
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
@@ -775,7 +773,7 @@ namespace BraviLor.Launcher.Core.Api.Api
                     var contentTypeHeader = ClientUtils.SelectHeaderContentType(new string[] { "multipart/form-data" });
                     if (contentTypeHeader != null && httpRequestMessageLocalVar.Content != null)
                     {
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeHeader);
+                        httpRequestMessageLocalVar.Content.Headers.ContentType!.MediaType = contentTypeHeader;
                     }
                     var acceptHeader = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                     if (acceptHeader != null)

@@ -75,7 +75,7 @@ public class AdminUserViewJsonConverter : JsonConverter<AdminUserView>
                         email = new Option<string?>(utf8JsonReader.GetString()!);
                         break;
                     case "createdAt":
-                        createdAt = new Option<DateTimeOffset?>(JsonSerializer.Deserialize<DateTime>(ref utf8JsonReader, jsonSerializerOptions));
+                        createdAt = new Option<DateTimeOffset?>(JsonSerializer.Deserialize<DateTimeOffset>(ref utf8JsonReader, jsonSerializerOptions));
                         break;
                     case "isBanned":
                         isBanned = new Option<bool?>(utf8JsonReader.TokenType == JsonTokenType.Null ? (bool?)null : utf8JsonReader.GetBoolean());
@@ -87,7 +87,7 @@ public class AdminUserViewJsonConverter : JsonConverter<AdminUserView>
                         discordId = new Option<string?>(utf8JsonReader.GetString());
                         break;
                     case "lastActiveAt":
-                        DateTime? lastActiveAtDeserialized = JsonSerializer.Deserialize<DateTime?>(ref utf8JsonReader, jsonSerializerOptions);
+                        DateTimeOffset? lastActiveAtDeserialized = JsonSerializer.Deserialize<DateTimeOffset?>(ref utf8JsonReader, jsonSerializerOptions);
                         lastActiveAt = new Option<DateTimeOffset?>(lastActiveAtDeserialized);
                         break;
                     case "bio":

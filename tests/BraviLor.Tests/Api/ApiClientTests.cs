@@ -1,9 +1,12 @@
 using System.Diagnostics;
+using System.Text;
 using BraviLor.Launcher.Core.Api.Api;
 using BraviLor.Launcher.Core.Api.Client;
 using BraviLor.Launcher.Core.Api.Model;
 using BraviLor.Tests.Support;
+using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Net.Http.Headers;
 
 namespace BraviLor.Tests.Api;
 
@@ -74,6 +77,26 @@ public class ApiClientTests
         await Api<IServerApi>(endpoint, "abc123").LeaveServerAsync(3);
 
         Assert.Equal("Bearer abc123", endpoint.Requests[0].Authorization);
+    }
+
+    [Fact]
+    public async Task Profile_update_goes_out_as_a_form_whose_fields_a_server_reads_by_name()
+    {
+        using var endpoint = new LocalEndpoint(_ => (204, null));
+
+        await Api<IUserApi>(endpoint).UpdateUserProfileAsync("monkey", "Hi", new MemoryStream("PNG"u8.ToArray()));
+
+        var seen = endpoint.Requests[0];
+        var boundary = HeaderUtilities.RemoveQuotes(MediaTypeHeaderValue.Parse(seen.ContentType).Boundary).Value!;
+        var reader = new MultipartReader(boundary, new MemoryStream(Encoding.UTF8.GetBytes(seen.Body)));
+        var fields = new List<string>();
+        while (await reader.ReadNextSectionAsync() is { } section)
+        {
+            var disposition = ContentDispositionHeaderValue.Parse(section.ContentDisposition);
+            fields.Add($"{disposition.Name}{(disposition.IsFileDisposition() ? " (file)" : "")}={await new StreamReader(section.Body).ReadToEndAsync()}");
+        }
+        Assert.StartsWith("multipart/form-data", seen.ContentType);
+        Assert.Equal(["username=monkey", "bio=Hi", "avatar (file)=PNG"], fields);
     }
 
     [Fact]

@@ -5,21 +5,24 @@ namespace BraviLor.Tests.Support;
 
 /// <summary>
 /// A loopback HTTP endpoint for the tests: answers each request with what the test's handler
-/// returns and keeps the requests it saw (method, path, Authorization header, body).
+/// returns, or a GET of a path in files with those bytes, and keeps the requests it saw (method,
+/// path, Authorization header, body, content type).
 /// </summary>
 public sealed class LocalEndpoint : IDisposable
 {
-    public sealed record Seen(string Method, string Path, string? Authorization, string Body);
+    public sealed record Seen(string Method, string Path, string? Authorization, string Body, string? ContentType);
 
     private readonly HttpListener _listener = new();
     private readonly Func<Seen, (int Status, string? Body)> _handler;
+    private readonly IDictionary<string, byte[]>? _files;
 
     public List<Seen> Requests { get; } = [];
     public Uri BaseAddress { get; }
 
-    public LocalEndpoint(Func<Seen, (int Status, string? Body)> handler)
+    public LocalEndpoint(Func<Seen, (int Status, string? Body)> handler, IDictionary<string, byte[]>? files = null)
     {
         _handler = handler;
+        _files = files;
         BaseAddress = new Uri($"http://127.0.0.1:{BackendFixture.FreePort()}/");
         _listener.Prefixes.Add(BaseAddress.ToString());
         _listener.Start();
@@ -36,8 +39,15 @@ public sealed class LocalEndpoint : IDisposable
 
             using var reader = new StreamReader(context.Request.InputStream, Encoding.UTF8);
             var seen = new Seen(context.Request.HttpMethod, context.Request.Url!.AbsolutePath,
-                context.Request.Headers["Authorization"], await reader.ReadToEndAsync());
+                context.Request.Headers["Authorization"], await reader.ReadToEndAsync(), context.Request.ContentType);
             lock (Requests) Requests.Add(seen);
+
+            if (_files != null && _files.TryGetValue(seen.Path, out var file))
+            {
+                await context.Response.OutputStream.WriteAsync(file);
+                context.Response.Close();
+                continue;
+            }
 
             var (status, body) = _handler(seen);
             context.Response.StatusCode = status;
