@@ -24,5 +24,15 @@ public sealed class ModSitesFixture : IAsyncLifetime
     }
 }
 
+/// <summary>
+/// A mod site's requests as a test has them answered: by answer where it gives a response, else by the
+/// mod-site stand-in through next.
+/// </summary>
+public sealed class AnsweringHandler(HttpClient next, Func<HttpRequestMessage, HttpResponseMessage?> answer) : HttpMessageHandler
+{
+    protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+        answer(request) ?? await next.SendAsync(new HttpRequestMessage(request.Method, request.RequestUri), cancellationToken);
+}
+
 [CollectionDefinition("ModSites")]
 public class ModSitesCollection : ICollectionFixture<ModSitesFixture>;

@@ -1,3 +1,4 @@
+using System.Net;
 using BraviLor.Core.Hosting;
 using BraviLor.Core.Types;
 
@@ -30,6 +31,23 @@ public class SotfModsServiceTests(ModSitesFixture sites)
         Assert.Equal(3, result.TotalResults);
         Assert.Equal(["Sky Bridges"], result.Page.Select(m => m.name));
         Assert.Equal(["Building", "Libraries", "Tweaks"], service.GetAllTags().Order());
+    }
+
+    [Fact]
+    public async Task Initialize_after_a_page_failed_reads_every_page_again()
+    {
+        var failures = 1;
+        using var http = new HttpClient(new AnsweringHandler(sites.Http, request =>
+            request.RequestUri!.Query.Contains("page=2") && failures-- > 0 ? new HttpResponseMessage(HttpStatusCode.BadGateway) : null));
+        var service = new SotfModsService(http);
+
+        await Assert.ThrowsAsync<HttpRequestException>(() => service.InitializeAsync());
+        await service.InitializeAsync();
+
+        Assert.Equal(5, (await service.QueryAsync(new ModQuery { Limit = 10 })).TotalResults);
+        Assert.Equal(["1001", "1002", "1004"],
+            await service.ResolveSortedDependencies([new ModId { VersionlessId = "1005", Version = "1.1.0" }], includeTopLevel: false)
+                .Select(id => id.VersionlessId).ToListAsync());
     }
 
     [Theory]

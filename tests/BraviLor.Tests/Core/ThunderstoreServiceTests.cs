@@ -1,3 +1,4 @@
+using System.Net;
 using BraviLor.Core.Hosting;
 using BraviLor.Core.Types;
 using BraviLor.Infrastructure.Services.Thunderstore.Api;
@@ -44,6 +45,52 @@ public class ThunderstoreServiceTests(ModSitesFixture sites)
         Assert.Equal(["ConfigUI 2.0.0", "CoopTweaks 3.0.0", "CoreLib 1.1.0", "MoreBosses 0.9.1", "StaffSkins 1.2.0"],
             result.Page.Select(m => $"{m.name} {m.version}"));
         Assert.Equal(800, result.Page.Single(m => m.name == "CoreLib").downloads);
+    }
+
+    [Fact]
+    public async Task Query_lists_packages_of_one_name_by_two_authors_apart()
+    {
+        const string listing = """
+            [{"name":"Skins","full_name":"Monkey-Skins","owner":"Monkey","date_created":"2024-01-01T00:00:00Z","date_updated":"2024-01-01T00:00:00Z",
+              "rating_score":1,"categories":["Cosmetics"],"versions":[{"name":"Skins","full_name":"Monkey-Skins-1.0.0","description":"",
+              "icon":"https://thunderstore.io/i.png","version_number":"1.0.0","dependencies":[],"download_url":"https://thunderstore.io/m/","downloads":1}]},
+             {"name":"Skins","full_name":"Cloud-Skins","owner":"Cloud","date_created":"2024-01-01T00:00:00Z","date_updated":"2024-01-01T00:00:00Z",
+              "rating_score":1,"categories":["Cosmetics"],"versions":[{"name":"Skins","full_name":"Cloud-Skins-2.0.0","description":"",
+              "icon":"https://thunderstore.io/i.png","version_number":"2.0.0","dependencies":[],"download_url":"https://thunderstore.io/c/","downloads":1}]}]
+            """;
+        using var http = new HttpClient(new AnsweringHandler(sites.Http, _ => new HttpResponseMessage { Content = new StringContent(listing) }));
+        var service = new ThunderstoreService("wukong", new ThunderstoreApi(http), http, NullLogger<ThunderstoreService>.Instance);
+        await service.InitializeAsync();
+
+        var result = await service.QueryAsync(new ModQuery { SortBy = ModSortByQuery.Author, Limit = 10 });
+
+        Assert.Equal(["Cloud-Skins 2.0.0", "Monkey-Skins 1.0.0"], result.Page.Select(m => $"{m.versionless_id} {m.version}"));
+    }
+
+    [Fact]
+    public async Task A_failed_fetch_is_not_kept_so_search_still_answers_and_the_next_lookup_fetches_again()
+    {
+        var failures = 1;
+        using var http = new HttpClient(new AnsweringHandler(sites.Http, request =>
+            request.RequestUri!.AbsolutePath.Contains("/experimental/") && failures-- > 0 ? new HttpResponseMessage(HttpStatusCode.BadGateway) : null));
+        var service = new ThunderstoreService("wukong", new ThunderstoreApi(http), http, NullLogger<ThunderstoreService>.Instance);
+        var old = new ModId { VersionlessId = "Monkey-CoreLib", Version = "1.0.0" };
+
+        Assert.ThrowsAny<Exception>(() => service.GetModMetadata(old));
+
+        Assert.Equal(0, (await service.QueryAsync(new ModQuery { Limit = 10 })).TotalResults);
+        Assert.Equal("1.0.0", service.GetModMetadata(old).version);
+    }
+
+    [Fact]
+    public async Task Initialize_after_a_single_lookup_still_reads_the_whole_catalogue()
+    {
+        var service = NewService();
+        await service.FetchLatestPackageVersion("Monkey-CoreLib");
+
+        await service.InitializeAsync();
+
+        Assert.Equal(5, (await service.QueryAsync(new ModQuery { Limit = 10 })).TotalResults);
     }
 
     [Theory]

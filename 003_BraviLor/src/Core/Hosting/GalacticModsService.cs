@@ -127,7 +127,8 @@ public class SotfModsService : IModHostingService
                         $"Fetching page {page} / {response.meta.pages}\n" +
                         $"Please be patient ...");
                     response = await FetchModsAsync(page: page, nsfw: false, ct: ct);
-                    _mods.AddRange(response.data);
+                    // A mod published meanwhile shifts the newest-first pages, so one already read may come again.
+                    _mods.AddRange(response.data.ExceptBy(_mods.Select(m => m.mod_id), m => m.mod_id));
                 }
             }
 
@@ -143,6 +144,13 @@ public class SotfModsService : IModHostingService
                     .Select(d => byModId[d].ToModId())
                     .ToArray();
             }
+        }
+        catch
+        {
+            // A failed run keeps nothing, so the next one starts again from page 1.
+            _mods.Clear();
+            _deps.Clear();
+            throw;
         }
         finally
         {

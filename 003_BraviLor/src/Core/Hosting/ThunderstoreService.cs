@@ -22,6 +22,7 @@ public class ThunderstoreService : IModHostingService
     private readonly List<ModId> _depLookup = [];
     private readonly ConcurrentDictionary<string, int> _package2Ix = [];
     private readonly Lock _lock = new ();
+    private bool _initialized;
 
     public ThunderstoreService(string communityName, ThunderstoreApi api, HttpClient httpClient, ILogger<ThunderstoreService> logger)
     {
@@ -36,7 +37,7 @@ public class ThunderstoreService : IModHostingService
     
     public async Task InitializeAsync(Action<string>? progressCallback = null, CancellationToken ct = default)
     {
-        if (!_cache.IsEmpty)
+        if (_initialized)
             return;
         
         progressCallback?.Invoke("Fetching Thunderstore packages");
@@ -85,6 +86,8 @@ public class ThunderstoreService : IModHostingService
                 _cache.TryAdd(key, entry);
             }
         }
+
+        _initialized = true;
     }
     
     private int GetOrAddPackage(ModId modId)
@@ -110,7 +113,18 @@ public class ThunderstoreService : IModHostingService
     {
         var ix = GetOrAddPackage(packageId);
         
-        var data = await _cache.GetOrAdd(ix, _ => new Lazy<Task<PackagesDependencies>>(() => FetchPackageData(packageId, ct))).Value;
+        var entry = _cache.GetOrAdd(ix, _ => new Lazy<Task<PackagesDependencies>>(() => FetchPackageData(packageId, ct)));
+        PackagesDependencies data;
+        try
+        {
+            data = await entry.Value;
+        }
+        catch
+        {
+            // A failed or cancelled fetch is not kept, so the next lookup fetches again.
+            _cache.TryRemove(new KeyValuePair<int, Lazy<Task<PackagesDependencies>>>(ix, entry));
+            throw;
+        }
         return data.Deps.Select(ix => _depLookup[ix]).ToArray();
     }
     
@@ -190,8 +204,16 @@ public class ThunderstoreService : IModHostingService
     public ModMetadata GetModMetadata(ModId mod)
     {
         var ix = GetOrAddPackage(mod);
-        var meta = _cache.GetOrAdd(ix, _ => new Lazy<Task<PackagesDependencies>>(() => FetchPackageData(mod))).Value.Result.Meta;
-        return meta;
+        var entry = _cache.GetOrAdd(ix, _ => new Lazy<Task<PackagesDependencies>>(() => FetchPackageData(mod)));
+        try
+        {
+            return entry.Value.Result.Meta;
+        }
+        catch
+        {
+            _cache.TryRemove(new KeyValuePair<int, Lazy<Task<PackagesDependencies>>>(ix, entry));
+            throw;
+        }
     }
 
     public Task<PagedQueryResult<OnlineModMetadata>> QueryAsync(ModQuery query, CancellationToken ct = default)
@@ -207,7 +229,7 @@ public class ThunderstoreService : IModHostingService
         if (categories)
             res = res.Where(x => x.tags.Intersect(query.IncludeCategories).Any());
         
-        res = res.GroupBy(x => x.name).Select(x => x.OrderByDescending(y => Version.Parse(y.version)).First());
+        res = res.GroupBy(x => x.versionless_id).Select(x => x.OrderByDescending(y => Version.Parse(y.version)).First());
         
         if (query.SortBy != null)
             res = query.SortBy switch
