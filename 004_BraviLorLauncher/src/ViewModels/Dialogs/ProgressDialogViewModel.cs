@@ -81,16 +81,16 @@ public sealed partial class ProgressDialogViewModel : ViewModelBase, IDisposable
         {
             _logger.LogError(e, "Win32 error during progress dialog tasks");
             // Win32 errors show their own message, others a generic one, each for two seconds
-            // before reporting true.
+            // (or until Cancel) before reporting true.
             LoadingMessage = e.Message;
-            await Task.Delay(TimeSpan.FromSeconds(2), Ct);
+            await Task.Delay(TimeSpan.FromSeconds(2), Ct).ConfigureAwait(ConfigureAwaitOptions.SuppressThrowing);
             return true;
         }
         catch (Exception e)
         {
             _logger.LogError(e, "Error during progress dialog tasks");
             LoadingMessage = Resources.AnUnexpectedErrorOccured;
-            await Task.Delay(TimeSpan.FromSeconds(2), Ct);
+            await Task.Delay(TimeSpan.FromSeconds(2), Ct).ConfigureAwait(ConfigureAwaitOptions.SuppressThrowing);
             return true;
         }
 

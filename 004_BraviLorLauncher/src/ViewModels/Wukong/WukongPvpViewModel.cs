@@ -465,17 +465,17 @@ namespace BraviLor.Launcher.ViewModels.Wukong
             var regions = await _regionPinger.GetCachedRegionsAsync();
             
             // The collection changes are posted to the UI thread because the await may resume
-            // elsewhere. If a region was selected before, the matching new entry is chosen;
-            // otherwise the first region is chosen.
+            // elsewhere. If a region was selected before and is still listed, the matching new
+            // entry is chosen; otherwise the first region, or none when the list is empty.
             Dispatcher.UIThread.Post(() =>
             {
                 Regions.Clear();
                 foreach (var r in regions)
                     Regions.Add(new RegionInfoViewModel(r));
 
-                SelectedRegion = selected is not null
-                    ? Regions.First(x => x.Region == selected)
-                    : Regions[0];
+                SelectedRegion = (selected is not null
+                    ? Regions.FirstOrDefault(x => x.Region == selected)
+                    : null) ?? Regions.FirstOrDefault();
             });
         }
 

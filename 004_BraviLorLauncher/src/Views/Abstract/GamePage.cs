@@ -64,9 +64,10 @@ public abstract class GamePage : VersionTitleWindow
     protected override void OnLoaded(RoutedEventArgs e)
     {
         // Without game info, no notification manager is built, nothing is subscribed and no
-        // initialization runs.
+        // initialization runs; the Loaded event is still raised.
         if (GameInfo == null)
         {
+            base.OnLoaded(e);
             return;
         }
         

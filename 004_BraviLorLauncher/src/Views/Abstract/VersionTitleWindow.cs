@@ -1,6 +1,6 @@
 /*
  * Sets the title to the localized app name plus the assembly version, and refreshes it on every
- * language change. Dispose unsubscribes from the localizer.
+ * language change. Dispose, which closing the window calls, unsubscribes from the localizer.
  */
 using System;
 using Avalonia.Controls;
@@ -24,6 +24,12 @@ public abstract class VersionTitleWindow : Window, IDisposable
         var version = typeof(App).Assembly.GetName().Version;
         var appName = _localizer.GetValueFromCulture("BraviLorLauncher");
         Title = version != null ? $"{appName} {version.Major}.{version.Minor}.{version.Build}" : $"{appName}";
+    }
+
+    protected override void OnClosed(EventArgs e)
+    {
+        Dispose();
+        base.OnClosed(e);
     }
 
     public void Dispose()
