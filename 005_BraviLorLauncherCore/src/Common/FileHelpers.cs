@@ -33,23 +33,25 @@ public static class FileHelpers
     public static async Task ExtractZipAsync(string zipPath, string extractPath, CancellationToken ct = default)
     {
         // Clear out the target directory for extraction
-        Directory.Delete(extractPath, true);
+        if (Directory.Exists(extractPath))
+            Directory.Delete(extractPath, true);
 
         // Run ZipFile.ExtractToDirectory() in a separate thread, so that GUI stays updated whilst extracting large zip files
-        await Task.Run(() => ZipFile.ExtractToDirectory(zipPath, extractPath), ct);
+        await Task.Run(() => ZipFile.ExtractToDirectoryAsync(zipPath, extractPath, ct), ct);
     }
 
     public static async Task Extract7ZAsync(string sevenZipPath, string extractPath, CancellationToken ct = default)
     {
         // Clear out the target directory for extraction
-        Directory.Delete(extractPath, true);
+        if (Directory.Exists(extractPath))
+            Directory.Delete(extractPath, true);
 
         // Run the extraction in a separate thread, so that GUI stays updated whilst extracting
         await Task.Run(() => Extract7Z(sevenZipPath, extractPath, ct), ct);
     }
 
     /// <summary>
-    /// The async wrapper has just deleted the target folder, so it is recreated before anything is
+    /// The async wrapper has just cleared the target folder, so it is created before anything is
     /// written.
     /// </summary>
     private static void Extract7Z(string sevenZipPath, string extractPath, CancellationToken ct = default)

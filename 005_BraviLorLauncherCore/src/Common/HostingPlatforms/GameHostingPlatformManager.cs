@@ -25,8 +25,8 @@ public class GameHostingPlatformManager : IGameHostingPlatformManager
     public void FindGameInstallationPlatform(Game game)
     {
         // Platforms are tried in enum declaration order, and the first one that reports the game
-        // installed wins. If none does, PreferredPlatform keeps its earlier value, which starts as
-        // default(GameHostingPlatform).
+        // installed wins. If none does, PreferredPlatform is default(GameHostingPlatform).
+        PreferredPlatform = default;
         foreach (var platform in Enum.GetValues<GameHostingPlatform>())
         {
             // GetRequiredKeyedService throws if no helper is registered under this platform key.

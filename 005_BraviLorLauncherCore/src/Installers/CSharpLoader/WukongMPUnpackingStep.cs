@@ -120,9 +120,22 @@ namespace BraviLor.Launcher.Core.Installers.CSharpLoader
         {
             Directory.CreateDirectory(extractFolder);
             var zipPath = Path.GetTempFileName();
-            await _downloader.DownloadFileAsync(downloadLink, zipPath, progress, ct);
-            await FileHelpers.Extract7ZAsync(zipPath, extractFolder, ct);
-            File.Delete(zipPath);
+            try
+            {
+                await _downloader.DownloadFileAsync(downloadLink, zipPath, progress, ct);
+                await FileHelpers.Extract7ZAsync(zipPath, extractFolder, ct);
+            }
+            catch
+            {
+                // A part-filled cache folder would pass for a complete one on the next install.
+                if (Directory.Exists(extractFolder))
+                    Directory.Delete(extractFolder, true);
+                throw;
+            }
+            finally
+            {
+                File.Delete(zipPath);
+            }
         }
 
     }
