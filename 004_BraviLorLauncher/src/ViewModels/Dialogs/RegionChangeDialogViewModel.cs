@@ -44,7 +44,7 @@ public partial class RegionChangeDialogViewModel : ViewModelBase
         await base.InitializeAsync(ct);
         var regionsCache = await regionPinger.GetCachedRegionsAsync(ct);
         // The collection changes and the selection are posted to the UI thread because bound
-        // controls observe them. If the cache is empty, First throws.
+        // controls observe them. If the cache is empty, none is selected.
         Dispatcher.UIThread.Post(() =>
         {
             Regions.Clear();
@@ -52,7 +52,7 @@ public partial class RegionChangeDialogViewModel : ViewModelBase
             {
                 Regions.Add(new RegionInfoViewModel(region));
             }
-            SelectedRegion = Regions.First();
+            SelectedRegion = Regions.FirstOrDefault();
         });
     }
 
@@ -69,11 +69,11 @@ public partial class RegionChangeDialogViewModel : ViewModelBase
             {
                 Regions.Add(new RegionInfoViewModel(region));
             }
-            // Restores the same region by value, and First throws if the new list lacks it. With
-            // no prior selection, it takes the entry whose PingLabel sorts lowest.
-            SelectedRegion = selected is not null ?
-                Regions.First(x => x.Region == selected.Value) :
-                Regions.MinBy(x => x.PingLabel);
+            // Restores the same region by value while the new list has it. Otherwise, or with no
+            // prior selection, it takes the entry whose PingLabel sorts lowest (none in an empty list).
+            SelectedRegion = (selected is not null ?
+                Regions.FirstOrDefault(x => x.Region == selected.Value) :
+                null) ?? Regions.MinBy(x => x.PingLabel);
         });
     }
 }

@@ -65,12 +65,12 @@ public partial class RegionUnavailableDialogViewModel : ViewModelBase
         {
             Regions.Clear();
             // Because the unavailable region is skipped, the list is empty when the cache holds no
-            // other region, and First then throws.
+            // other region, and none is then selected.
             foreach (var region in regionsCache.Where(x => x.Region != unavailableRegion))
             {
                 Regions.Add(new RegionInfoViewModel(region));
             }
-            SelectedRegion = Regions.First();
+            SelectedRegion = Regions.FirstOrDefault();
         });
     }
 
@@ -86,11 +86,11 @@ public partial class RegionUnavailableDialogViewModel : ViewModelBase
             {
                 Regions.Add(new RegionInfoViewModel(region));
             }
-            // Restores the prior choice by value, and First throws if that region is no longer
-            // listed. Otherwise it picks the entry with the lowest PingLabel.
-            SelectedRegion = selected is not null ?
-                Regions.First(x => x.Region == selected.Value) :
-                Regions.MinBy(x => x.PingLabel);
+            // Restores the prior choice by value while that region is still listed. Otherwise it
+            // picks the entry with the lowest PingLabel (none when the list is empty).
+            SelectedRegion = (selected is not null ?
+                Regions.FirstOrDefault(x => x.Region == selected.Value) :
+                null) ?? Regions.MinBy(x => x.PingLabel);
         });
     }
 }

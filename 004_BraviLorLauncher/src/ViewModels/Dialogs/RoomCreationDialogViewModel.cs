@@ -61,8 +61,8 @@ public partial class RoomCreationDialogViewModel : ViewModelBase
                 Regions.Add(new RegionInfoViewModel(region));
             }
             // Defaults to the first cached region, so Valid turns true as soon as a valid name is
-            // typed. If the cache is empty, First throws.
-            SelectedRegion = Regions.First();
+            // typed. If the cache is empty, none is selected.
+            SelectedRegion = Regions.FirstOrDefault();
         });
     }
 
@@ -78,11 +78,11 @@ public partial class RoomCreationDialogViewModel : ViewModelBase
             {
                 Regions.Add(new RegionInfoViewModel(region));
             }
-            // Keeps the previous region when the new list has it, and First throws otherwise. With
-            // no prior selection, it takes the lowest PingLabel.
-            SelectedRegion = selected is not null ?
-                Regions.First(x => x.Region == selected.Value) :
-                Regions.MinBy(x => x.PingLabel);
+            // Keeps the previous region when the new list has it. Otherwise, or with no prior
+            // selection, it takes the lowest PingLabel (none when the list is empty).
+            SelectedRegion = (selected is not null ?
+                Regions.FirstOrDefault(x => x.Region == selected.Value) :
+                null) ?? Regions.MinBy(x => x.PingLabel);
         });
     }
 }
