@@ -36,7 +36,7 @@ public static class FileHelpers
         if (Directory.Exists(extractPath))
             Directory.Delete(extractPath, true);
 
-        // Run ZipFile.ExtractToDirectory() in a separate thread, so that GUI stays updated whilst extracting large zip files
+        // Run ZipFile.ExtractToDirectoryAsync() in a separate thread, so that GUI stays updated whilst extracting large zip files
         await Task.Run(() => ZipFile.ExtractToDirectoryAsync(zipPath, extractPath, ct), ct);
     }
 
