@@ -168,7 +168,8 @@ internal sealed class CoopPage
     public async Task<T> Dialog<T>() where T : Control
     {
         T? dialog = null;
-        await WaitUntil(() => (dialog = Window.GetVisualDescendants().OfType<T>().FirstOrDefault(d => d.IsEffectivelyVisible)) != null);
+        // Laid out once, so its content stands in the visual tree.
+        await WaitUntil(() => (dialog = Window.GetVisualDescendants().OfType<T>().FirstOrDefault(d => d.IsEffectivelyVisible && d.IsArrangeValid)) != null);
         return dialog!;
     }
 
