@@ -9,8 +9,8 @@ namespace BraviLor.Tests.Core;
 [Collection("ModSites")]
 public class ThunderstoreServiceTests(ModSitesFixture sites)
 {
-    private ThunderstoreService NewService() =>
-        new("wukong", new ThunderstoreApi(sites.Http), sites.Http, NullLogger<ThunderstoreService>.Instance);
+    private ThunderstoreService NewService(HttpClient? http = null) =>
+        new("wukong", new ThunderstoreApi(http ?? sites.Http), http ?? sites.Http, NullLogger<ThunderstoreService>.Instance);
 
     private async Task<ThunderstoreService> InitializedService()
     {
@@ -59,7 +59,7 @@ public class ThunderstoreServiceTests(ModSitesFixture sites)
               "icon":"https://thunderstore.io/i.png","version_number":"2.0.0","dependencies":[],"download_url":"https://thunderstore.io/c/","downloads":1}]}]
             """;
         using var http = new HttpClient(new AnsweringHandler(sites.Http, _ => new HttpResponseMessage { Content = new StringContent(listing) }));
-        var service = new ThunderstoreService("wukong", new ThunderstoreApi(http), http, NullLogger<ThunderstoreService>.Instance);
+        var service = NewService(http);
         await service.InitializeAsync();
 
         var result = await service.QueryAsync(new ModQuery { SortBy = ModSortByQuery.Author, Limit = 10 });
@@ -73,7 +73,7 @@ public class ThunderstoreServiceTests(ModSitesFixture sites)
         var failures = 1;
         using var http = new HttpClient(new AnsweringHandler(sites.Http, request =>
             request.RequestUri!.AbsolutePath.Contains("/experimental/") && failures-- > 0 ? new HttpResponseMessage(HttpStatusCode.BadGateway) : null));
-        var service = new ThunderstoreService("wukong", new ThunderstoreApi(http), http, NullLogger<ThunderstoreService>.Instance);
+        var service = NewService(http);
         var old = new ModId { VersionlessId = "Monkey-CoreLib", Version = "1.0.0" };
 
         Assert.ThrowsAny<Exception>(() => service.GetModMetadata(old));

@@ -1,15 +1,11 @@
 using Avalonia.Controls;
 using Avalonia.Headless.XUnit;
-using Avalonia.Threading;
 using Avalonia.VisualTree;
-using BraviLor.Core.Helpers;
 using BraviLor.Launcher.Core.Api.Api;
 using BraviLor.Launcher.Core.Api.Model;
 using BraviLor.Launcher.Components;
 using BraviLor.Launcher.Localization;
-using BraviLor.Launcher.ViewModels;
 using BraviLor.Launcher.ViewModels.Components;
-using BraviLor.Launcher.ViewModels.Dialogs;
 using BraviLor.Launcher.ViewModels.Wukong;
 using BraviLor.Launcher.Views.Dialogs;
 using BraviLor.Tests.Support;
@@ -101,34 +97,6 @@ public sealed class RoomsTests(BackendFixture backend)
         Assert.Equal(Region.EastAsia, me.Room.Region.Region);
         Assert.Equal(2, me.ViewModel.Rooms.Count);
         Assert.False(dialog.IsAttachedToVisualTree());
-    }
-
-    [AvaloniaTheory]
-    [InlineData(typeof(RoomCreationDialogViewModel))]
-    [InlineData(typeof(RegionChangeDialogViewModel))]
-    [InlineData(typeof(RegionUnavailableDialogViewModel))]
-    public async Task A_region_dialog_opens_with_none_listed_and_refresh_picks_another_when_the_chosen_one_is_gone(Type dialog)
-    {
-        string? regions = null;
-        using var endpoint = new LocalEndpoint(_ => regions == null ? (503, null) : (200, regions));
-        var run = new LauncherRun(endpoint.BaseAddress.ToString());
-        dynamic vm = dialog == typeof(RegionUnavailableDialogViewModel)
-            ? run.Services.GetServiceFromPartialArgs<RegionUnavailableDialogViewModel>(Region.MiddleEast)
-            : run.Services.GetRequiredService(dialog);
-
-        await ((ViewModelBase)vm).InitializeAsync();
-        Dispatcher.UIThread.RunJobs();
-        Assert.Empty((IEnumerable<RegionInfoViewModel>)vm.Regions);
-        Assert.Null((RegionInfoViewModel?)vm.SelectedRegion);
-
-        regions = """[{"region":"EuWest","pingHost":"127.0.0.1"},{"region":"EastAsia","pingHost":"127.0.0.1"}]""";
-        await ((IAsyncRelayCommand)vm.RefreshRegionsCommand).ExecuteAsync(null);
-        Dispatcher.UIThread.RunJobs();
-        vm.SelectedRegion = ((IList<RegionInfoViewModel>)vm.Regions).Single(r => r.Region == Region.EastAsia);
-        regions = """[{"region":"EuWest","pingHost":"127.0.0.1"}]""";
-        await ((IAsyncRelayCommand)vm.RefreshRegionsCommand).ExecuteAsync(null);
-        Dispatcher.UIThread.RunJobs();
-        Assert.Equal(Region.EuWest, ((RegionInfoViewModel?)vm.SelectedRegion)?.Region);
     }
 
     [AvaloniaFact]

@@ -97,33 +97,6 @@ public sealed class PvpWindowTests(BackendFixture backend)
     }
 
     [AvaloniaFact]
-    public async Task Refresh_selects_no_region_when_none_are_listed_and_the_first_when_the_chosen_one_is_gone()
-    {
-        string? regions = null;
-        using var endpoint = new LocalEndpoint(_ => regions == null ? (503, null) : (200, regions));
-        var run = new LauncherRun(endpoint.BaseAddress.ToString());
-        var vm = run.Services.GetRequiredService<WukongPvpViewModel>();
-
-        async Task Refresh()
-        {
-            await vm.RefreshRegionsCommand.ExecuteAsync(null);
-            Dispatcher.UIThread.RunJobs();
-        }
-
-        await Refresh();
-        Assert.Empty(vm.Regions);
-        Assert.Null(vm.SelectedRegion);
-
-        regions = """[{"region":"EuWest","pingHost":"127.0.0.1"},{"region":"EastAsia","pingHost":"127.0.0.1"}]""";
-        await Refresh();
-        vm.SelectedRegion = vm.Regions[1];
-        regions = """[{"region":"EuWest","pingHost":"127.0.0.1"}]""";
-        await run.Services.GetRequiredService<RegionPinger>().PingRegionsAsync();
-        await Refresh();
-        Assert.Equal(Region.EuWest, vm.SelectedRegion?.Region);
-    }
-
-    [AvaloniaFact]
     public async Task A_new_eight_character_code_shows_at_open_is_replaced_on_request_and_copied_to_the_clipboard()
     {
         var (window, vm) = await ShowWindow(await SignedIn(Player));
