@@ -9,7 +9,7 @@ here="$(cd "$(dirname "$0")" && pwd)"
 root="$(dirname "$here")"
 port="${BACKEND_PORT:-7080}"
 
-dotnet build "$root/004_BraviLorLauncher/BraviLor.Launcher.csproj" -nologo -v quiet -clp:ErrorsOnly
+dotnet build "$root/BraviLor.Launcher/BraviLor.Launcher.csproj" -nologo -v quiet -clp:ErrorsOnly
 
 # In a process group of their own, so that the services stop together with the launcher.
 setsid "$here/start-services.sh" "$port" &
@@ -23,7 +23,7 @@ done
 
 export PATH="$here/xdg-open:$PATH"
 export BRAVILOR_MasterServerUrl="http://127.0.0.1:$port"
-launcher=(dotnet "$root/004_BraviLorLauncher/bin/Debug/net10.0/BraviLor.Launcher.dll" "$@")
+launcher=(dotnet "$root/BraviLor.Launcher/bin/Debug/net10.0/BraviLor.Launcher.dll" "$@")
 if [ -z "${DISPLAY:-}" ]; then
     command -v xvfb-run >/dev/null || { apt-get update -qq && apt-get install -y -qq xvfb >/dev/null; }
     xvfb-run -a "${launcher[@]}"

@@ -14,11 +14,11 @@ internal static class Repository
         return folder?.FullName ?? throw new InvalidOperationException("BraviLor.sln not found above " + AppContext.BaseDirectory);
     }
 
-    /// <summary>The launcher's build output beside this test's: &lt;root&gt;/004_BraviLorLauncher/bin/&lt;configuration&gt;/net10.0.</summary>
+    /// <summary>The launcher's build output beside this test's: &lt;root&gt;/BraviLor.Launcher/bin/&lt;configuration&gt;/net10.0.</summary>
     public static string LauncherAssembly()
     {
         var output = new DirectoryInfo(AppContext.BaseDirectory);
-        return Path.Combine(Root(), "004_BraviLorLauncher", "bin", output.Parent!.Name, output.Name, "BraviLor.Launcher.dll");
+        return Path.Combine(Root(), "BraviLor.Launcher", "bin", output.Parent!.Name, output.Name, "BraviLor.Launcher.dll");
     }
 
     /// <summary>A game folder holding the game stand-in (stubs/Game) at b1/Binaries/Win64.</summary>
