@@ -1,5 +1,3 @@
-using System.Security.Cryptography.X509Certificates;
-
 namespace I18N.Avalonia.Interface
 {
     public interface ILocalizerContainer
