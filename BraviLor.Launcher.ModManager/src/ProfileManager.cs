@@ -30,14 +30,12 @@ public class ProfileManager : IProfileManager
 
     private string GetGameProfilesPath()
     {
-        var gameProfileFolderPath = Path.Combine(StorageHelper.GetPersistentStoragePath(), "local_profiles", _gameInfo.DirName);
-        return gameProfileFolderPath;
+        return Path.Combine(StorageHelper.GetPersistentStoragePath(), "local_profiles", _gameInfo.DirName);
     }
 
     public string GetProfilePath(string name)
     {
-        var profilePath = Path.Combine(GetGameProfilesPath(), name);
-        return profilePath;
+        return Path.Combine(GetGameProfilesPath(), name);
     }
     
     private string GetManifestPath(string name)
@@ -47,8 +45,7 @@ public class ProfileManager : IProfileManager
 
     private string GetProfileInstallationPath(string name)
     {
-        var installationPath = Path.Combine(GetProfilePath(name), "profile");
-        return installationPath;
+        return Path.Combine(GetProfilePath(name), "profile");
     }
 
     public bool ProfileExists(string name)
@@ -138,7 +135,6 @@ public class ProfileManager : IProfileManager
 
     private void WriteProfileManifest(string name, ProfileManifest manifest)
     {
-        var manifestPath = GetManifestPath(name);
-        manifest.Serialize(manifestPath);
+        manifest.Serialize(GetManifestPath(name));
     }
 }

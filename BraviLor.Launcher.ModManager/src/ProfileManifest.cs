@@ -43,7 +43,7 @@ public record ProfileManifest
 
     public void Serialize(string path)
     {
-        var j = JsonSerializer.Serialize(
+        var json = JsonSerializer.Serialize(
             new SerializationShape
             {
                 Game = Game,
@@ -53,22 +53,22 @@ public record ProfileManifest
             }, new JsonSerializerOptions { WriteIndented = true });
             
         // Replaces any existing file at path.
-        File.WriteAllText(path, j);
+        File.WriteAllText(path, json);
     }
 
     public static ProfileManifest Deserialize(string name, string path)
     {
-        var j = JsonSerializer.Deserialize<SerializationShape>(File.ReadAllText(path))!;
+        var shape = JsonSerializer.Deserialize<SerializationShape>(File.ReadAllText(path))!;
 
         // If two stored mods share a versionless_id, ToDictionary throws ArgumentException and the
         // load fails.
         return new ProfileManifest
         {
             Name = name,
-            Game = j.Game,
-            ModLoader = j.ModLoader,
-            ModHosting = j.ModHosting,
-            Mods = j.Mods.ToDictionary(mod => mod.versionless_id)
+            Game = shape.Game,
+            ModLoader = shape.ModLoader,
+            ModHosting = shape.ModHosting,
+            Mods = shape.Mods.ToDictionary(mod => mod.versionless_id)
         };
     }
 }
