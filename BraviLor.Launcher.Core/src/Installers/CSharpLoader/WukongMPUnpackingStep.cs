@@ -38,15 +38,15 @@ namespace BraviLor.Launcher.Core.Installers.CSharpLoader
             var profileCSharpLoaderDirectory = Path.Combine(options.ProfileFolder, "CSharpLoader");
             var profileModsDirectory = Path.Combine(profileCSharpLoaderDirectory, "Mods");
 
-            var wukongWalkFilesResponse = await GetWukongFilesResponse(options, ct);
+            var wukongFilesResponse = await GetWukongFilesResponse(options, ct);
 
-            if (!wukongWalkFilesResponse.TryOk(out var wukongFiles))
+            if (!wukongFilesResponse.TryOk(out var wukongFiles))
             {
-                if (wukongWalkFilesResponse.StatusCode == System.Net.HttpStatusCode.Forbidden)
+                if (wukongFilesResponse.StatusCode == System.Net.HttpStatusCode.Forbidden)
                 {
                     throw new ProfileInstallationException("Your account is not on the early access list. If you think this is a mistake, contact us.");
                 }
-                throw new ProfileInstallationException($"Couldn't get resources: code {wukongWalkFilesResponse.StatusCode}.");
+                throw new ProfileInstallationException($"Couldn't get resources: code {wukongFilesResponse.StatusCode}.");
             }
             
             #region Download + Unpacking CSharpLoader
