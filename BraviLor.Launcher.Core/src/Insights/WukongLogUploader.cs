@@ -17,14 +17,14 @@ public class WukongLogUploader
     private readonly ILoggingApi _loggingApi;
 
     public WukongLogUploader(
-        IGameHostingPlatformManager gamePlatformHelper, 
+        IGameHostingPlatformManager gamePlatformManager, 
         ILoggingApi loggingApi,
         ILogger<WukongLogUploader> logger)
     {
         _loggingApi = loggingApi;
         
         var modFolder = StorageHelper.GetWukongMpInstallationPath();
-        var gameInstallFolder = gamePlatformHelper.GetGameInstallFolder(Game.BlackMythWukongCoop);
+        var gameInstallFolder = gamePlatformManager.GetGameInstallFolder(Game.BlackMythWukongCoop);
         if (!string.IsNullOrEmpty(gameInstallFolder))
         {
             string[] dirs =
