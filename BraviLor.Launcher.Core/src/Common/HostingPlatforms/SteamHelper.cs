@@ -35,10 +35,10 @@ public class SteamHelper : IGameHostingPlatformHelper
         }
 
         var fileContent = _fileSystem.File.ReadAllText(libraryFoldersFile);
-        VProperty json = VdfConvert.Deserialize(fileContent);
+        VProperty libraryFolders = VdfConvert.Deserialize(fileContent);
         var appLocations = new Dictionary<string, List<long>>();
 
-        foreach (dynamic folder in json.Value.Children())
+        foreach (dynamic folder in libraryFolders.Value.Children())
         {
             var path = (string)folder.Value.path.Value;
             appLocations[path] = new List<long>();
@@ -67,9 +67,9 @@ public class SteamHelper : IGameHostingPlatformHelper
                 }
 
                 var manifestContent = _fileSystem.File.ReadAllText(manifestFile);
-                dynamic manifestJson = VdfConvert.Deserialize(manifestContent);
-                var installDir = (string)manifestJson.Value.installdir.Value;
-                var gameName = (string)manifestJson.Value.name.Value;
+                dynamic manifest = VdfConvert.Deserialize(manifestContent);
+                var installDir = (string)manifest.Value.installdir.Value;
+                var gameName = (string)manifest.Value.name.Value;
 
                 result[appId.ToString()] = Path.Combine(appsDir, "common", installDir);
                 _logger.LogDebug(
