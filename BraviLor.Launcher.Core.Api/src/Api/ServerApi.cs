@@ -1149,8 +1149,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -1259,8 +1259,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -1349,8 +1349,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -1452,8 +1452,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -1542,8 +1542,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -1641,8 +1641,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -1730,8 +1730,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -1820,8 +1820,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -1927,8 +1927,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -2012,8 +2012,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -2119,8 +2119,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
@@ -2222,8 +2222,8 @@ public sealed class ServerApi : IServerApi, IApi
 
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
-                        foreach (TokenBase variable in tokenBaseLocalVars)
-                        { variable.BeginRateLimit(); }
+                        foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                        { tokenBaseLocalVar.BeginRateLimit(); }
                     }
 
                     return apiResponseLocalVar;
