@@ -641,13 +641,13 @@ namespace BraviLor.Launcher.Core.Api.Api
                 tokenBaseLocalVars.Add(tokenBearerToken);
                               tokenBearerToken.UseInHeader(httpRequestMessageLocalVar, "");
 
-                string? acceptLocalVar = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
-                if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                    httpRequestMessageLocalVar.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(acceptLocalVar);
+                string? contentTypeLocalVar = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                    httpRequestMessageLocalVar.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(contentTypeLocalVar);
 
-                string? acceptLocalVar1 = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                if (acceptLocalVar1 != null)
-                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar1));
+                string? acceptLocalVar = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                if (acceptLocalVar != null)
+                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
                 httpRequestMessageLocalVar.Method = System.Net.Http.HttpMethod.Post;
 
 
@@ -757,13 +757,13 @@ namespace BraviLor.Launcher.Core.Api.Api
                 tokenBaseLocalVars.Add(tokenBearerToken);
                               tokenBearerToken.UseInHeader(httpRequestMessageLocalVar, "");
 
-                string? acceptLocalVar = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
-                if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                    httpRequestMessageLocalVar.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(acceptLocalVar);
+                string? contentTypeLocalVar = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                    httpRequestMessageLocalVar.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(contentTypeLocalVar);
 
-                string? acceptLocalVar1 = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                if (acceptLocalVar1 != null)
-                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar1));
+                string? acceptLocalVar = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                if (acceptLocalVar != null)
+                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
                 httpRequestMessageLocalVar.Method = System.Net.Http.HttpMethod.Post;
 
 
@@ -873,13 +873,13 @@ namespace BraviLor.Launcher.Core.Api.Api
                 tokenBaseLocalVars.Add(tokenBearerToken);
                               tokenBearerToken.UseInHeader(httpRequestMessageLocalVar, "");
 
-                string? acceptLocalVar = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
-                if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                    httpRequestMessageLocalVar.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(acceptLocalVar);
+                string? contentTypeLocalVar = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                    httpRequestMessageLocalVar.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(contentTypeLocalVar);
 
-                string? acceptLocalVar1 = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                if (acceptLocalVar1 != null)
-                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar1));
+                string? acceptLocalVar = BraviLor.Launcher.Core.Api.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                if (acceptLocalVar != null)
+                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
                 httpRequestMessageLocalVar.Method = System.Net.Http.HttpMethod.Post;
 
 
