@@ -89,8 +89,7 @@ namespace BraviLor.Launcher.Core.Api.Api
         {
             try
             {
-                var result = await AnswerSurveyAsync(answerSurveyRequestDto, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await AnswerSurveyAsync(answerSurveyRequestDto, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -194,8 +193,7 @@ namespace BraviLor.Launcher.Core.Api.Api
         {
             try
             {
-                var result = await GetCurrentUserAsync(cancellationToken).ConfigureAwait(false);
-                return result;
+                return await GetCurrentUserAsync(cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -303,8 +301,7 @@ namespace BraviLor.Launcher.Core.Api.Api
         {
             try
             {
-                var result = await GetPublicUserInfoAsync(userGuid, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await GetPublicUserInfoAsync(userGuid, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -403,8 +400,7 @@ namespace BraviLor.Launcher.Core.Api.Api
         {
             try
             {
-                var result = await GetSignupStatusAsync(cancellationToken).ConfigureAwait(false);
-                return result;
+                return await GetSignupStatusAsync(cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -499,8 +495,7 @@ namespace BraviLor.Launcher.Core.Api.Api
         {
             try
             {
-                var result = await GetSurveyStatusAsync(cancellationToken).ConfigureAwait(false);
-                return result;
+                return await GetSurveyStatusAsync(cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -608,8 +603,7 @@ namespace BraviLor.Launcher.Core.Api.Api
         {
             try
             {
-                var result = await SignUpForAlphaAsync(alphaSignupRequestDto, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await SignUpForAlphaAsync(alphaSignupRequestDto, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -719,8 +713,7 @@ namespace BraviLor.Launcher.Core.Api.Api
         {
             try
             {
-                var result = await UpdateUserProfileAsync(username, bio, avatar, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await UpdateUserProfileAsync(username, bio, avatar, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {

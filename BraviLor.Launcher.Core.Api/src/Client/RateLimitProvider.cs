@@ -69,8 +69,6 @@ public class RateLimitProvider<TTokenBase> : TokenProvider<TTokenBase>
 
         // Waits until a token is written; a cancelled token ends the wait with
         // OperationCanceledException.
-        var token = await availableToken.Reader.ReadAsync(cancellation).ConfigureAwait(continueOnCapturedContext: false);
-
-        return token;
+        return await availableToken.Reader.ReadAsync(cancellation).ConfigureAwait(continueOnCapturedContext: false);
     }
 }
