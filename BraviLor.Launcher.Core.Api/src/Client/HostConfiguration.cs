@@ -135,7 +135,7 @@ public class HostConfiguration
         // The localhost base address is used only when no action is passed. A caller-supplied
         // action replaces it entirely, so that action must set BaseAddress itself.
         if(client == null)
-            client = c => c.BaseAddress = new Uri("http://localhost:7080");
+            client = c => c.BaseAddress = new Uri(ClientUtils.BASE_ADDRESS);
 
         // The builders are collected so the optional builder action can be applied to every client
         // after all of them are registered.
