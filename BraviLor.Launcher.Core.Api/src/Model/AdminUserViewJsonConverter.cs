@@ -87,8 +87,7 @@ public class AdminUserViewJsonConverter : JsonConverter<AdminUserView>
                         discordId = new Option<string?>(utf8JsonReader.GetString());
                         break;
                     case "lastActiveAt":
-                        DateTimeOffset? lastActiveAtDeserialized = JsonSerializer.Deserialize<DateTimeOffset?>(ref utf8JsonReader, jsonSerializerOptions);
-                        lastActiveAt = new Option<DateTimeOffset?>(lastActiveAtDeserialized);
+                        lastActiveAt = new Option<DateTimeOffset?>(JsonSerializer.Deserialize<DateTimeOffset?>(ref utf8JsonReader, jsonSerializerOptions));
                         break;
                     case "bio":
                         bio = new Option<string?>(utf8JsonReader.GetString());
