@@ -744,7 +744,7 @@ namespace BraviLor.Launcher.Core.Api.Api
                     uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/api/user/update" : HttpClient.BaseAddress.AbsolutePath + "/api/user/update";
                     MultipartFormDataContent multipartContentLocalVar = new MultipartFormDataContent();
-                    httpRequestMessageLocalVar.Content = (MultipartContent)multipartContentLocalVar;
+                    httpRequestMessageLocalVar.Content = multipartContentLocalVar;
                     if (username.IsSet)
                     {
                         multipartContentLocalVar.Add(new StringContent(ClientUtils.ParameterToString(username.Value, "o")), "username");
