@@ -195,9 +195,9 @@ public class SotfModsService : IModHostingService
         };
     }
     
-    private static DateTime ParseTimeAgo(string timeAgo)
+    private static DateTime ParseDate(string date)
     {
-        return DateTime.Parse(timeAgo);
+        return DateTime.Parse(date);
     }
     
     public Task<PagedQueryResult<OnlineModMetadata>> QueryAsync(ModQuery query, CancellationToken ct = default)
@@ -235,13 +235,13 @@ public class SotfModsService : IModHostingService
                     break;
 
                 case ModSortByQuery.Created:
-                    if (query.Descending) view.Sort((x, y) => ParseTimeAgo(y.createdAt).CompareTo(ParseTimeAgo(x.createdAt)));
-                    else view.Sort((x, y) => ParseTimeAgo(x.createdAt).CompareTo(ParseTimeAgo(y.createdAt)));
+                    if (query.Descending) view.Sort((x, y) => ParseDate(y.createdAt).CompareTo(ParseDate(x.createdAt)));
+                    else view.Sort((x, y) => ParseDate(x.createdAt).CompareTo(ParseDate(y.createdAt)));
                     break;
 
                 case ModSortByQuery.LastUpdated:
-                    if (query.Descending) view.Sort((x, y) => ParseTimeAgo(y.updatedAt).CompareTo(ParseTimeAgo(x.updatedAt)));
-                    else view.Sort((x, y) => ParseTimeAgo(x.updatedAt).CompareTo(ParseTimeAgo(y.updatedAt)));
+                    if (query.Descending) view.Sort((x, y) => ParseDate(y.updatedAt).CompareTo(ParseDate(x.updatedAt)));
+                    else view.Sort((x, y) => ParseDate(x.updatedAt).CompareTo(ParseDate(y.updatedAt)));
                     break;
                 
                 default: throw new ArgumentOutOfRangeException();
@@ -255,7 +255,7 @@ public class SotfModsService : IModHostingService
             .Take(query.Limit)
             .Select(m =>
             {
-                DateTime updatedAt = ParseTimeAgo(m.updatedAt);
+                DateTime updatedAt = ParseDate(m.updatedAt);
                 return new OnlineModMetadata
                 {
                     platform_id = m.mod_id,
