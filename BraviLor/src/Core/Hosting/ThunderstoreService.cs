@@ -149,7 +149,7 @@ public class ThunderstoreService : IModHostingService
         var parts = id.VersionlessId.Split('-');
         var viewLink = $"https://thunderstore.io/c/{_communityName}/p/{parts[0]}/{parts[1]}/";
         
-        var meta = new OnlineModMetadata
+        return new OnlineModMetadata
         {
             platform_id = versionInfo.Full_name,
             versionless_id = id.VersionlessId,
@@ -166,7 +166,6 @@ public class ThunderstoreService : IModHostingService
             rating = new UpvoteCountModRating(packageInfo.Rating_score),
             tags = packageInfo.Community_listings.FirstOrDefault(x => x.Community == _communityName)?.Categories.ToList() ?? [],
         };
-        return meta;
     }
     
     public async IAsyncEnumerable<ModId> ResolveSortedDependencies(IEnumerable<ModId> topLevelPackages, bool includeTopLevel, [EnumeratorCancellation] CancellationToken ct)
