@@ -6,7 +6,6 @@ using Avalonia.Controls;
 using Avalonia.Layout;
 using Avalonia.Markup.Xaml;
 using Avalonia.Styling;
-using BraviLor.Launcher.Helper;
 
 namespace BraviLor.Launcher.Components;
 

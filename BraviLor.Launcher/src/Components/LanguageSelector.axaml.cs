@@ -5,7 +5,6 @@ using Avalonia;
 using Avalonia.Controls;
 using Avalonia.Interactivity;
 using Avalonia.Markup.Xaml;
-using BraviLor.Launcher.Globalization;
 
 namespace BraviLor.Launcher.Components;
 

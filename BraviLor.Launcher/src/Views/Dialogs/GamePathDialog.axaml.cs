@@ -9,8 +9,6 @@ using System.Threading.Tasks;
 using AvaloniaDialogs.Views;
 using BraviLor.Core.Helpers;
 using BraviLor.Launcher.Core.Games;
-using BraviLor.Launcher.Features.Games;
-using BraviLor.Launcher.Features.Notifications;
 using BraviLor.Launcher.Localization;
 using BraviLor.Launcher.ViewModels;
 using Avalonia;
