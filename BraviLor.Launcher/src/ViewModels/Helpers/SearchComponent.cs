@@ -177,6 +177,6 @@ public partial class SearchComponent<T, TSort> : ViewModelBase, IDisposable
 
     public void Dispose()
     {
-        ((IDisposable)_throttledRefresh).Dispose();
+        _throttledRefresh.Dispose();
     }
 }
