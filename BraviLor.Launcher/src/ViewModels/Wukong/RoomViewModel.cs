@@ -188,11 +188,11 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
             // one; picking the same region does nothing.
             if (targetRegion is not null and var value && value != Region.Region)
             {
-                var updateRegionId = await _serverApi.UpdateServerAsync(ServerId, new UpdateServerRequest(targetRegion.Value), ct);
-                _notificationDisplay.ShowResponseNotification(updateRegionId, RoomUpdated);
+                var updateResponse = await _serverApi.UpdateServerAsync(ServerId, new UpdateServerRequest(targetRegion.Value), ct);
+                _notificationDisplay.ShowResponseNotification(updateResponse, RoomUpdated);
                 // The displayed region and ping change only when the update returns no content; on
                 // any other response the old region stays shown.
-                if (updateRegionId.IsNoContent)
+                if (updateResponse.IsNoContent)
                     await UpdateRegionPing(targetRegion.Value, ct);
             }
         }
@@ -307,8 +307,8 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
 
             if (dialogResult.HasValue && dialogResult.Value && changeDialog.ViewModel.SelectedRegion != null)
             {
-                var updateRegionId = await _serverApi.UpdateServerAsync(ServerId, new UpdateServerRequest(changeDialog.ViewModel.SelectedRegion!.Region), ct);
-                if (updateRegionId.IsNoContent)
+                var updateResponse = await _serverApi.UpdateServerAsync(ServerId, new UpdateServerRequest(changeDialog.ViewModel.SelectedRegion!.Region), ct);
+                if (updateResponse.IsNoContent)
                 {
                     // The room list is reloaded before the launch runs again, and the retry reuses
                     // the same environment choice and cancellation token.
@@ -317,7 +317,7 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
                 }
                 else
                 {
-                    _notificationDisplay.ShowResponseNotification(updateRegionId, RoomUpdated);
+                    _notificationDisplay.ShowResponseNotification(updateResponse, RoomUpdated);
                 }
             }
         }
