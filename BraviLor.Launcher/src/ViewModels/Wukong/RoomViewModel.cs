@@ -429,7 +429,7 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
                 var uploadLink = await _serverApi.GetWorldSaveFileUploadLinkAsync(ServerId, ct);
                 if (uploadLink.TryOk(out var link))
                 {
-                    var blockBlobClient = new BlobClient(new Uri(link));
+                    var blobClient = new BlobClient(new Uri(link));
                     // Compress before uploading so the blob is gzip-encoded and Azure serves it already compressed.
                     var fileBytes = await File.ReadAllBytesAsync(filePath, ct);
                     await using var ms = new MemoryStream();
@@ -440,7 +440,7 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
                     // Rewinds to the start so the upload sends the whole compressed buffer, not
                     // the empty end of the stream.
                     ms.Position = 0;
-                    var uploadResponse = await blockBlobClient.UploadAsync(
+                    var uploadResponse = await blobClient.UploadAsync(
                         ms,
                         new BlobHttpHeaders { ContentEncoding = "gzip" },
                         cancellationToken: ct);
