@@ -347,14 +347,14 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
                 await httpClient.GetAsync(file.DownloadUrl, HttpCompletionOption.ResponseHeadersRead, ct);
             downloadResponse.EnsureSuccessStatusCode();
 
-            var compressedBytes = await downloadResponse.Content.ReadAsStreamAsync(ct);
-            await using (compressedBytes)
+            var responseStream = await downloadResponse.Content.ReadAsStreamAsync(ct);
+            await using (responseStream)
             {
                 // Uploads set the gzip content encoding on the blob, so a response carrying that
                 // header is decompressed here, and any other response is kept as received.
                 if (downloadResponse.Content.Headers.ContentEncoding.Contains("gzip", StringComparer.OrdinalIgnoreCase))
                 {
-                    await using (var gzipStream = new GZipStream(compressedBytes, CompressionMode.Decompress))
+                    await using (var gzipStream = new GZipStream(responseStream, CompressionMode.Decompress))
                     {
                         await using var ms = new MemoryStream();
                         await gzipStream.CopyToAsync(ms, ct);
@@ -364,7 +364,7 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
                 else
                 {
                     await using var ms = new MemoryStream();
-                    await compressedBytes.CopyToAsync(ms, ct);
+                    await responseStream.CopyToAsync(ms, ct);
                     content = ms.ToArray();
                 }
             }
