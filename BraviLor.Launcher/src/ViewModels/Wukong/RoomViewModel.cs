@@ -288,7 +288,7 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
                 return false;
             }),
             (string.Format(Resources.LaunchingTheGameVia, _platformManager.PreferredPlatform.ToFriendlyString()),
-                (e, c) =>
+                (_, c) =>
                 {
                     var modFolder = Path.Combine(StorageHelper.GetWukongMpInstallationPath(allocation.LoaderVersion),
                         "CSharpLoader", "Mods");
