@@ -358,9 +358,9 @@ namespace BraviLor.Launcher.ViewModels.Wukong
             if (!result.HasValue || !result.Value)
                 return false;
 
-            var f = selector.ViewModel.SelectedFolder;
+            var selectedFolder = selector.ViewModel.SelectedFolder;
             // A folder is accepted only if it contains b1/Binaries/Win64.
-            if (f is null || !Directory.Exists(Path.Combine(f, "b1", "Binaries", "Win64")))
+            if (selectedFolder is null || !Directory.Exists(Path.Combine(selectedFolder, "b1", "Binaries", "Win64")))
             {
                 _notificationDisplay.ShowNotification(NotificationType.Warning, Resources.InvalidFolderSelectedExpectedB1);
                 
@@ -369,7 +369,7 @@ namespace BraviLor.Launcher.ViewModels.Wukong
 
             // User chose a new folder, save it
             var currentSettings = _settingsManager.ReadSettingsFromDisk();
-            currentSettings.GameInstallationFolderOverrides[GameInfo.Game] = f;
+            currentSettings.GameInstallationFolderOverrides[GameInfo.Game] = selectedFolder;
             _settingsManager.WriteSettingsToDisk(currentSettings);
 
             return true;
