@@ -62,13 +62,13 @@ public sealed partial class ProgressDialogViewModel : ViewModelBase, IDisposable
                     return finalState;
                 }
 
-                var timer = stopwatch.Elapsed;
+                var elapsed = stopwatch.Elapsed;
                 // Keeps each description up at least 500 ms: a step done in 120 ms waits 380 ms
                 // more; this wait uses the token, so Cancel during it lands in the cancellation
                 // handler.
-                if (timer < TimeSpan.FromMilliseconds(500))
+                if (elapsed < TimeSpan.FromMilliseconds(500))
                     await Task.Delay(
-                        TimeSpan.FromMilliseconds(500) - timer,
+                        TimeSpan.FromMilliseconds(500) - elapsed,
                         Ct); // Wait so the user has time to read the description
             }
         }
