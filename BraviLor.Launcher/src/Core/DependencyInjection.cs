@@ -95,9 +95,9 @@ public static class DependencyInjection
 
     private static IServiceCollection AddViewModels(this IServiceCollection services)
     {
-        var typeofClass = typeof(ViewModelBase);
+        var viewModelBaseType = typeof(ViewModelBase);
         foreach (var type in typeof(DependencyInjection).Assembly.GetTypes()
-                     .Where(t => t is {IsClass: true, IsAbstract: false} && typeofClass.IsAssignableFrom(t)))
+                     .Where(t => t is {IsClass: true, IsAbstract: false} && viewModelBaseType.IsAssignableFrom(t)))
         {
             services.AddTransient(type);
         }
