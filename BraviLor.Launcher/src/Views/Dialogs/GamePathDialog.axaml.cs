@@ -65,8 +65,7 @@ public sealed partial class GamePathDialog : TwofoldDialog
         if (result.Count >= 1)
         {
             // LocalPath turns the folder's URI into a plain platform path rather than a file URI.
-            var selectedFile = result[0].Path.LocalPath;
-            ViewModel.SelectedFolder = selectedFile;
+            ViewModel.SelectedFolder = result[0].Path.LocalPath;
         }
 
         ViewModel.Refresh();

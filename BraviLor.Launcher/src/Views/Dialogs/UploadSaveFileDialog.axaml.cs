@@ -44,8 +44,7 @@ public sealed partial class UploadSaveFileDialog : TwofoldDialog
         // place.
         if (folder.Count >= 1)
         {
-            var localPath = folder[0].Path.LocalPath; 
-            ViewModel!.SelectedFile = localPath;
+            ViewModel!.SelectedFile = folder[0].Path.LocalPath;
         }
 
         // Runs even when nothing was picked.
