@@ -39,12 +39,12 @@ public sealed partial class UploadSaveFileDialog : TwofoldDialog
                 new FilePickerFileType(Localization.Resources.GameSaveFiles) { Patterns = ["*.sav"] },
             ],
         };
-        var folder = await storageProvider.OpenFilePickerAsync(options);
+        var files = await storageProvider.OpenFilePickerAsync(options);
         // A cancelled picker returns an empty list, which leaves any earlier SelectedFile in
         // place.
-        if (folder.Count >= 1)
+        if (files.Count >= 1)
         {
-            ViewModel!.SelectedFile = folder[0].Path.LocalPath;
+            ViewModel!.SelectedFile = files[0].Path.LocalPath;
         }
 
         // Runs even when nothing was picked.
