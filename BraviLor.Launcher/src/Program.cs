@@ -81,10 +81,10 @@ internal static class Program
             // registration failure is logged and startup continues.
             if (!Velopack.Locators.VelopackLocator.Current.IsPortable)
             {
-                var updateExePath = Velopack.Locators.VelopackLocator.Current.Process.GetCurrentProcessPath();
+                var processPath = Velopack.Locators.VelopackLocator.Current.Process.GetCurrentProcessPath();
                 try
                 {
-                    ProtocolRegistrar.RegisterProtocol("bravilor", updateExePath);
+                    ProtocolRegistrar.RegisterProtocol("bravilor", processPath);
                 }
                 catch (Exception ex)
                 {
