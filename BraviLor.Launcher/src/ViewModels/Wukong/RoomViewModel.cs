@@ -563,7 +563,7 @@ public sealed partial class RoomViewModel : GamePageViewModelBase
         await _gameLauncher.LaunchVanillaGameAsync(_coopViewModel.GameInfo, environmentVariables, ct);
         _notificationDisplay.ShowNotification(NotificationType.Success, Resources.JoiningRoom);
         // Returns false, the same value the other dialog steps return on success.
-        return default;
+        return false;
     }
 
     [RelayCommand]
