@@ -45,7 +45,7 @@ public sealed partial class GamePathDialog : TwofoldDialog
     
     #region EventHandlers
     
-    private async void OpenFileButton_Clicked(object sender, Avalonia.Interactivity.RoutedEventArgs args)
+    private async void OpenFolderButton_Clicked(object sender, Avalonia.Interactivity.RoutedEventArgs args)
     {
         var topLevel = global::Avalonia.Controls.TopLevel.GetTopLevel(this);
             
